@@ -1,0 +1,51 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Rebex.IO;
+
+namespace MP3Tool
+{
+    public partial class Form2 : Form
+    {
+
+        /// <summary>
+        /// Unlike the other servers, the recursive folder delete here runs only if the file loop
+        /// throws.
+        /// </summary>
+        private void DeleteReleaseFTP4()
+        {
+            if (ftp4.IsConnected && !ftp4.DirectoryExists(FTP4HomeFolder + PreReleaseName))
+            {
+                AppendTextBox4(string.Format("Direcotry {0} Not Exists.\r\n", PreReleaseName));
+                ChangebackgroundColorTextBox4(Color.WhiteSmoke);
+            }
+
+            if (ftp4.IsConnected && ftp4.DirectoryExists(FTP4HomeFolder + PreReleaseName))
+            {
+                try
+                {
+                    ftp4.ChangeDirectory(PreReleaseName);
+                    var Fl = ftp4.GetList();
+                    for (var i = 0; i < Fl.Count; i++)
+                    {
+                        if (Fl[i].IsFile) { ftp4.DeleteFile(Fl[i].Name); }
+                    }
+                }
+                catch(Exception)
+                {
+                    // Reached only on an exception; when every file deletes cleanly the folder
+                    // itself stays.
+                    ftp4.ChangeDirectory(FTP4HomeFolder);
+                    ftp4.Delete(PreReleaseName, TraversalMode.Recursive);
+                }
+                
+
+            }
+            // Logged unconditionally, even when disconnected or after the "Not Exists" message
+            // above.
+            AppendTextBox4(string.Format("Direcotry {0} Deleted.\r\n", PreReleaseName));
+            ChangebackgroundColorTextBox4(Color.WhiteSmoke);
+        }
+
+    }
+}
