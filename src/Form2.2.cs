@@ -673,7 +673,7 @@ namespace MP3Tool
         /// Sends one command line on a raw socket and collects reply text until the final line of
         /// an FTP reply arrives; returns it without trailing whitespace.
         /// </summary>
-        private static string SendCommand(Rebex.Net.ISocket socket, string command)
+        private string SendCommand(Rebex.Net.ISocket socket, string command)
         {
             // FTP commands end in CRLF, so it is appended here and callers pass the bare command.
             byte[] buffer = Encoding.ASCII.GetBytes(command + "\r\n");

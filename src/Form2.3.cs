@@ -6,7 +6,6 @@ using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using UltraID3Lib;
 
 using System.Runtime.CompilerServices;
 

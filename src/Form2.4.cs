@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Threading;
 using Rebex;
 using Rebex.IO;
-using Rebex.Security;
-using Rebex.Security.Certificates;
 using Rebex.Net;
 using System.Globalization;
 

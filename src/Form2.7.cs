@@ -2,13 +2,10 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Drawing;
 using IdSharp.Tagging.ID3v2;
-using IdSharp.Tagging.ID3v2.Frames;
 using Rebex.IO;
 using Rebex.Net;
-using Rebex.Security.Cryptography;
 using System.Net.Mail;
 using System.Configuration.Assemblies;
-using UltraID3Lib;
 
 namespace MP3Tool
 {

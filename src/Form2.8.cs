@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Rebex.Net;
-using Rebex.Security.Cryptography;
-using Rebex.Security.Certificates;
 namespace MP3Tool
 {
     public partial class Form2 : Form
