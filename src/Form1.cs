@@ -207,7 +207,7 @@ namespace MP3Tool
 
         private void btnKillFXP_Click(object sender, EventArgs e)
         {
-            FXP.Disconnect();
+            FXP?.Disconnect();
         }
         private void alwaysOnTopToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -404,7 +404,7 @@ namespace MP3Tool
             // wide as the placeholder to keep the template's right border aligned.
             if (R_lan >= 58)
             {
-                save = save.Replace("#Release                                                    ", relname.Substring(0, relname.Length - navpadlina));
+                save = save.Replace("#Release                                                    ", relname.PadRight(60, chiphov).Substring(0, 60));
             }
             if (R_lan < 58)
             {
@@ -423,13 +423,14 @@ namespace MP3Tool
             }
             if (T_len < 58)
             {
-                // Time text is 5 chars for "m:ss" and 6 for "mm:ss". The 6-char form gets one
-                // extra column of padding so the track line still ends at the same position.
+                // Time text is 4 chars for "m:ss", 5 for "mm:ss" and 6 for "mmm:ss". The padding
+                // grows with the text so the track line still ends at the same position.
                 if (timelen == 6) save = save.Replace("#Ptit                                     ", grp1txtTime.Text.PadRight(track_lan + 1, chiphov));
 
                 save = save.Replace("#Trk", trael);
 
                 if (timelen == 5) save = save.Replace("#Ptit                                     ", grp1txtTime.Text.PadRight(track_lan, chiphov));
+                if (timelen == 4) save = save.Replace("#Ptit                                     ", grp1txtTime.Text.PadRight(track_lan - 1, chiphov));
 
                 save = save.Replace("#Trk", trael);
             }
@@ -443,8 +444,7 @@ namespace MP3Tool
             save = save.Replace("#Year", grp2cmbYear.Text);
             // The size placeholder is matched with as many trailing spaces as the value is long.
             // For example, "123.45 MB" (9 chars) replaces "#Size" plus 4 spaces and "12.34 MB" (8)
-            // replaces it plus 3, so the column width is unchanged. Other lengths leave the
-            // placeholder in place.
+            // replaces it plus 3, and "1.23 MB" (7) plus 2, so the column width is unchanged.
             if (filesizelen == 9)
             {
                 save = save.Replace("#Size    ", grp1txtFilesize.Text);
@@ -454,6 +454,7 @@ namespace MP3Tool
             {
                 save = save.Replace("#Size   ", grp1txtFilesize.Text);
             }
+            if (filesizelen == 7) save = save.Replace("#Size  ", grp1txtFilesize.Text);
             save = save.Replace("#Source        ", grp2cmbSource.Text);
             // Produces text like "44.1kHz/~320kbps" from the two fields filled in by the stream
             // reader.
@@ -523,7 +524,7 @@ namespace MP3Tool
             if (System.IO.Directory.Exists(txtFolderPath.Text))
             {
                 Process cmd = new Process();
-                string sPath = "\"" + Properties.Settings.Default.File + "\"";
+                string sPath = Properties.Settings.Default.File;
                 cmd.StartInfo.RedirectStandardOutput = true;
                 cmd.StartInfo.UseShellExecute = false;
                 cmd.StartInfo.CreateNoWindow = true;
@@ -765,7 +766,7 @@ namespace MP3Tool
                 // FXP window reads it through refresh_txtReleaseName.
                 Clipboard.SetText(grp2txtReleaseName.Text);
                 Form1.sendtext = grp2txtReleaseName.Text;
-                FXP.refresh_txtReleaseName();
+                FXP?.refresh_txtReleaseName();
                 grp2txtTrack.Text = lstMP3s.Items.Count.ToString();
             
                 GC.Collect();
@@ -804,6 +805,10 @@ namespace MP3Tool
                 if (chkFXPPRE.Checked)
                 {
                     FXP.FXPPRE();
+                }
+                if (chkUpload.Checked)
+                {
+                    FXPRun();
                 }
             }
         }
@@ -852,8 +857,8 @@ namespace MP3Tool
         {
             // The one-based list position is shown with two digits. For example, the first item
             // shows as "01".
-            grp1txtTrack.Text = string.Format("{0:00}", lstMP3s.SelectedIndex + 1);
             readselected();
+            grp1txtTrack.Text = string.Format("{0:00}", lstMP3s.SelectedIndex + 1);
             grp1txtTrack.Refresh();
 
 
@@ -1115,7 +1120,7 @@ namespace MP3Tool
             {
                 System.Windows.Forms.Clipboard.SetText(grp2txtReleaseName.Text);
                 Form1.sendtext = grp2txtReleaseName.Text;
-                FXP.refresh_txtReleaseName();
+                FXP?.refresh_txtReleaseName();
 
             lblgrp1Album.Focus();
         }

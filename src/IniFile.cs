@@ -18,7 +18,6 @@ namespace MP3Tool
         /// <summary>The value of key in section, or "" when either is missing.</summary>
         public string Read(string key, string section)
         {
-            if (!File.Exists(path)) return "";
             string current = null;
             foreach (string raw in File.ReadAllLines(path))
             {

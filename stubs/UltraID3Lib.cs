@@ -33,7 +33,7 @@ namespace HundredMilesSoftware.UltraID3Lib
                 Comments = tag.Comment ?? "";
                 Year = tag.Year == 0 ? (short?)null : (short)tag.Year;
                 TrackNum = tag.Track == 0 ? (short?)null : (short)tag.Track;
-                Size = file.Length;
+                Size = new System.IO.FileInfo(path).Length;
                 Duration = file.Properties.Duration;
             }
         }

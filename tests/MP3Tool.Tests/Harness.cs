@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -14,12 +15,14 @@ namespace MP3Tool.Tests
     /// </summary>
     public abstract class Harness : IDisposable
     {
+        protected readonly string Root;
         protected readonly string Work;
         private readonly string previous = Environment.CurrentDirectory;
 
         protected Harness()
         {
-            Work = Path.Combine(Path.GetTempPath(), "mp3tool-" + Guid.NewGuid().ToString("N"));
+            Root = Path.Combine(Path.GetTempPath(), "mp3tool-" + Guid.NewGuid().ToString("N"));
+            Work = Path.Combine(Root, "run", "bin", "Release");
             Directory.CreateDirectory(Path.Combine(Work, "C:", "1"));
             Link("C:", Path.Combine(Work, "c:"));
             Link("C:/1", Path.Combine(Work, "C:\\1"));
@@ -30,6 +33,9 @@ namespace MP3Tool.Tests
                 File.Copy(File.Exists(site) ? site : Path.Combine(stubs, ini), Path.Combine(Work, "C:", "1", ini));
             }
             Environment.CurrentDirectory = Work;
+            foreach (System.Configuration.SettingsProperty setting in Properties.Settings.Default.Properties)
+                Properties.Settings.Default[setting.Name] = "";
+            Properties.Settings.Default.Save();
             // Form1 reads the template from the program's folder, here the test host's.
             string skl = Path.Combine(Application.StartupPath, "generic.skl");
             if (!File.Exists(skl)) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "generic.skl"), skl);
@@ -51,9 +57,56 @@ namespace MP3Tool.Tests
             p.WaitForExit();
         }
 
-        /// <summary>Form1 as Program.Main creates it, shown so that Form1_Load runs.</summary>
-        protected static Form1 OpenMain()
+        /// <summary>Texts of the message boxes shown so far; each box is answered by closing it.</summary>
+        protected readonly List<string> Messages = new List<string>();
+        /// <summary>The button pressed on any other modal dialog (folder and file pickers).</summary>
+        protected string DialogButton = "Cancel";
+        private Timer watcher;
+
+        private void Answer(object sender, EventArgs e)
         {
+            foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+            {
+                if (!f.Modal) continue;
+                var text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                if (text != null)
+                {
+                    Messages.Add((string)text.GetValue(f));
+                    f.Close();
+                }
+                else
+                    foreach (Control c in f.Controls)
+                        if (c is Button && c.Text == DialogButton) ((Button)c).PerformClick();
+            }
+        }
+
+        /// <summary>A release folder under the working folder holding copies of the given test files.</summary>
+        protected string Release(string name, params string[] files)
+        {
+            string dir = Path.Combine(Work, "music", name);
+            Directory.CreateDirectory(dir);
+            foreach (var f in files) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", f), Path.Combine(dir, f));
+            return dir;
+        }
+
+        /// <summary>Select Folder, answering the folder dialog with OK on the given folder.</summary>
+        protected void SelectFolder(Form1 form, string dir)
+        {
+            Properties.Settings.Default.DefaultPath = dir;
+            DialogButton = "OK";
+            Click(form, "btnSelectFolder_Click");
+            DialogButton = "Cancel";
+        }
+
+        /// <summary>Form1 as Program.Main creates it, shown so that Form1_Load runs.</summary>
+        protected Form1 OpenMain()
+        {
+            if (watcher == null)
+            {
+                watcher = new Timer { Interval = 200 };
+                watcher.Tick += Answer;
+                watcher.Start();
+            }
             var form = new Form1();
             form.Show();
             Application.DoEvents();
@@ -73,7 +126,8 @@ namespace MP3Tool.Tests
             }
             catch (TargetInvocationException ex)
             {
-                throw ex.InnerException;
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
             }
         }
 
@@ -84,9 +138,10 @@ namespace MP3Tool.Tests
 
         public void Dispose()
         {
+            watcher?.Dispose();
             foreach (Form f in new System.Collections.ArrayList(Application.OpenForms)) f.Dispose();
             Environment.CurrentDirectory = previous;
-            try { Directory.Delete(Work, true); } catch (Exception) { }
+            try { Directory.Delete(Root, true); } catch (Exception) { }
         }
     }
 }
