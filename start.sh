@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Builds MP3Tool and starts it from the working folder run/bin/Release, laid out as shared/NOTES.md
 # says (the real folder C:/1 plus the links c: -> C: and C:\1 -> C:/1), under MONO_IOMAP=all.
-# MP3TOOL_NO_RUN=1 only builds and lays out the folder (the tests use it).
+# It also starts the local FTP sites (stubs/sites.sh, as root). MP3TOOL_NO_RUN=1 only builds and lays
+# out the folder (the tests use it).
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
 work="$here/run/bin/Release"
@@ -13,6 +14,7 @@ for ini in Settings.ini FXP.ini; do
   [ -e "$work/C:/1/$ini" ] || cp "$here/stubs/$ini" "$work/C:/1/$ini"
 done
 [ -n "$MP3TOOL_NO_RUN" ] && exit 0
+[ "$(id -u)" = 0 ] && "$here/stubs/sites.sh"
 cd "$work"
 export MONO_IOMAP=all PATH="$here/stubs/bin:$PATH"
 exec mono "$here/run/app/MP3Tool.exe" "$@"

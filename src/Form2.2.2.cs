@@ -9,8 +9,7 @@ namespace MP3Tool
     {
 
         /// <summary>
-        /// Unlike the other servers, the recursive folder delete here runs only if the file loop
-        /// throws.
+        /// The recursive folder delete runs after the file loop, whether or not the loop throws.
         /// </summary>
         private void DeleteReleaseFTP4()
         {
@@ -31,10 +30,8 @@ namespace MP3Tool
                         if (Fl[i].IsFile) { ftp4.DeleteFile(Fl[i].Name); }
                     }
                 }
-                catch(Exception)
+                finally
                 {
-                    // Reached only on an exception; when every file deletes cleanly the folder
-                    // itself stays.
                     ftp4.ChangeDirectory(FTP4HomeFolder);
                     ftp4.Delete(PreReleaseName, TraversalMode.Recursive);
                 }

@@ -758,7 +758,7 @@ namespace MP3Tool
                 long duration = 0;
                 if (e.BytesPerSecond > 0)
                     duration = e.BytesTransferred / e.BytesPerSecond;
-                session.LogWriter.Write(LogLevel.Info, typeof(Ftp), 0, "Status", string.Format("File transfer succeeded. Transfered {0} bytes in {1} seconds.", e.BytesTransferred, duration));
+                session.LogWriter.Write(LogLevel.Error, typeof(Ftp), 0, "Status", string.Format("File transfer succeeded. Transfered {0} bytes in {1} seconds.", e.BytesTransferred, duration));
             }
         }
     }
