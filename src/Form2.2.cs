@@ -747,16 +747,16 @@ namespace MP3Tool
                     // are in place on the target first.
                     ftp1.CopyToAnotherServer(ftp2, ReleaseNameFolder + sfvFileName, FTP2HomeFolder + ReleaseNameFolder + sfvFileName);
                     ftp1.CopyToAnotherServer(ftp2, ReleaseNameFolder + nfoFileName, FTP2HomeFolder + ReleaseNameFolder + nfoFileName);
-                    // When any of ftp5, ftp6 or ftp7 is connected, the MP3 copy is started
-                    // asynchronously so that this thread goes on to start the onward copies; the
-                    // two branches do the same thing.
+                    // When any of ftp5, ftp6 or ftp7 is connected, the MP3 is copied here before
+                    // the onward copies start, so they read the whole file; the two branches do
+                    // the same thing.
                     if ((ftp5.IsConnected == true && ftp6.IsConnected == true) || ftp7.IsConnected == true)
                     {
-                        ftp1.CopyToAnotherServerAsync(ftp2, ReleaseNameFolder + mp3fileName, FTP2HomeFolder + ReleaseNameFolder + mp3fileName, null);
+                        ftp1.CopyToAnotherServer(ftp2, ReleaseNameFolder + mp3fileName, FTP2HomeFolder + ReleaseNameFolder + mp3fileName);
                     }
                     else if ((ftp5.IsConnected == true || ftp6.IsConnected == true) || ftp7.IsConnected == true)
                     {
-                        ftp1.CopyToAnotherServerAsync(ftp2, ReleaseNameFolder + mp3fileName, FTP2HomeFolder + ReleaseNameFolder + mp3fileName, null);
+                        ftp1.CopyToAnotherServer(ftp2, ReleaseNameFolder + mp3fileName, FTP2HomeFolder + ReleaseNameFolder + mp3fileName);
                     }
                     // Only when none of the onward sites is connected is the MP3 copied
                     // synchronously, so completion is reported and the box turned green only in
@@ -772,7 +772,7 @@ namespace MP3Tool
                         ChangebackgroundColorTextBox2(Color.Lime);
                     }
                     // Each connected onward site gets its own thread, so these copies run in
-                    // parallel and may overlap the asynchronous copy to ftp2 started above.
+                    // parallel.
                     if (ftp5.IsConnected == true)
                     {
                         Thread T2_2 = new Thread(FXP2_2);

@@ -227,16 +227,15 @@ namespace MP3Tool
 
 			ftp2_1.CopyToAnotherServer(ftp6, FTP2HomeFolder + ReleaseNameFolder + sfvFileName, FTP6HomeFolder + ReleaseNameFolder + sfvFileName);
 			ftp2_1.CopyToAnotherServer(ftp6, FTP2HomeFolder + ReleaseNameFolder + nfoFileName, FTP6HomeFolder + ReleaseNameFolder + nfoFileName);
-			// When checklist item 7 is ticked, the mp3 goes to ftp6 asynchronously and FXP6_1 then
+			// When checklist item 7 is ticked, the mp3 goes to ftp6 and FXP6_1 then
 			// copies from ftp6 onward to ftp9, so this site's completion is reported by FXP6_1
 			// instead of here.
 			if (chklSites.GetItemChecked(7))
 			{
 				AppendTextBox1(string.Format("{0}", starttime.ToString("T", CultureInfo.InvariantCulture) + " 230 FXP Started to HOG. \r\n"));
 				AppendTextBox6(string.Format("{0}", starttime.ToString("T", CultureInfo.InvariantCulture) + " 230 FXP Started..... \r\n"));
-				// No callback is passed, and nothing here waits for this copy, so FXP6_1 can start
-				// reading the mp3 from ftp6 before it has fully arrived.
-				ftp2_1.CopyToAnotherServerAsync(ftp6, FTP2HomeFolder + ReleaseNameFolder + mp3fileName, FTP6HomeFolder + ReleaseNameFolder + mp3fileName, null);
+				// The mp3 reaches ftp6 before FXP6_1 starts reading it from there.
+				ftp2_1.CopyToAnotherServer(ftp6, FTP2HomeFolder + ReleaseNameFolder + mp3fileName, FTP6HomeFolder + ReleaseNameFolder + mp3fileName);
 				FXP6_1();
 			}
 			else

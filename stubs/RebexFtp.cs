@@ -141,15 +141,13 @@ namespace Rebex.Net
                 if (one[0] == '\n') return line.ToString().TrimEnd('\r');
                 line.Append((char)one[0]);
             }
+            Close();
             throw new FtpException("Connection closed by the server.", FtpExceptionStatus.ConnectionClosed);
         }
 
-        internal bool Closed
-        {
-            get { return !tcp.Connected || (pendingStart == pendingEnd && tcp.Client.Poll(0, SelectMode.SelectRead) && tcp.Client.Available == 0); }
-        }
+        internal bool Closed { get; private set; }
 
-        internal void Close() { tcp.Close(); }
+        internal void Close() { Closed = true; tcp.Close(); }
     }
 
     public class Ftp
@@ -316,19 +314,21 @@ namespace Rebex.Net
             }
         }
 
-        public Task CopyToAnotherServerAsync(Ftp destination, string sourcePath, string destinationPath, object state)
-        {
-            return Task.Run(() => CopyToAnotherServer(destination, sourcePath, destinationPath));
-        }
-
-        // One operation at a time on a session; State reads Busy meanwhile.
+        // One operation at a time on a session; State reads Busy meanwhile. A socket or TLS failure
+        // means the connection is gone.
         private T Run<T>(Func<T> operation)
         {
-            if (control == null) throw new FtpException("Not connected.", FtpExceptionStatus.ConnectionClosed);
+            var c = control;
+            if (c == null || c.Closed) throw new FtpException("Not connected.", FtpExceptionStatus.ConnectionClosed);
             lock (sync)
             {
                 busy++;
                 try { return operation(); }
+                catch (Exception ex) when (!(ex is FtpException))
+                {
+                    c.Close();
+                    throw new FtpException(ex.Message, FtpExceptionStatus.ConnectionClosed, ex);
+                }
                 finally { busy--; }
             }
         }

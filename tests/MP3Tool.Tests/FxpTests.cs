@@ -19,12 +19,13 @@ namespace MP3Tool.Tests
         private Form1 main;
         private Form2 fxp;
 
-        private static void WaitFor(Func<bool> condition, int seconds = 30)
+        private void WaitFor(Func<bool> condition, int seconds = 30)
         {
             var watch = Stopwatch.StartNew();
             while (!condition())
             {
-                Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out");
+                Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out:\n" + (fxp == null ? "" :
+                    string.Join("\n", Enumerable.Range(1, 9).Select(n => n + ": " + Box(fxp, n))) + string.Join("\n", Sites.Select(x => Status(fxp, x))) + " timer1=" + Field<System.Windows.Forms.Timer>(fxp, "timer1").Enabled + " thread=" + Thread.CurrentThread.ManagedThreadId));
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
@@ -39,7 +40,7 @@ namespace MP3Tool.Tests
             main = OpenMain();
             Click(main, "fXPToolStripMenuItem_Click");
             fxp = Field<Form2>(main, "FXP");
-            WaitFor(() => Sites.All(s => Status(fxp, s) == s + " Status: Online") && Box(fxp, 1).Contains("Current Directory"));
+            WaitFor(() => Enumerable.Range(1, 9).All(n => Box(fxp, n).Contains("Current Directory")) && Sites.All(s => Status(fxp, s) == s + " Status: Online"));
             return fxp;
         }
 
