@@ -243,8 +243,18 @@ namespace MP3Tool
             Thread t6 = new Thread(FTP2_3);
             Thread t8 = new Thread(FTP6_1);
             Thread t9 = new Thread(FTP1_2);
+            Thread t0 = new Thread(FTP0);
+            Thread t1 = new Thread(FTP1);
             // A thread is started only for a session that is not connected yet, so pressing
             // Connect again leaves live sessions alone.
+            if (!ftp0.IsConnected)
+            {
+                t0.Start();
+            }
+            if (!ftp1.IsConnected)
+            {
+                t1.Start();
+            }
             if (!ftp1_1.IsConnected)
             {
                 t.Start();
@@ -364,11 +374,19 @@ namespace MP3Tool
         }
 
         /// <summary>
-        /// The ftp1_x, ftp2_x and ftp6_1 objects are used without a null check, so they must exist
-        /// before this is called; ftp2 through ftp9 are checked for null first.
+        /// The ftp0, ftp1, ftp1_x, ftp2_x and ftp6_1 objects are used without a null check, so they must
+        /// exist before this is called; ftp2 through ftp9 are checked for null first.
         /// </summary>
         public void Disconnect()
         {
+            if (ftp0.IsConnected)
+            {
+                ftp0.Disconnect();
+            }
+            if (ftp1.IsConnected)
+            {
+                ftp1.Disconnect();
+            }
             if (ftp1_1.IsConnected)
             {
                 ftp1_1.Disconnect();

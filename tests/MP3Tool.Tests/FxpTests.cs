@@ -15,6 +15,7 @@ namespace MP3Tool.Tests
     public class FxpTests : Harness
     {
         private static readonly string[] Sites = { "FEO", "AUR", "B0W", "NMD", "HOG", "CH", "GY", "ALC" };
+        private static readonly string[] Sessions = { "ftp0", "ftp1", "ftp1_1", "ftp1_2", "ftp1_3", "ftp1_4", "ftp2_1", "ftp2_2", "ftp2_3", "ftp6_1" };
         private static readonly string FtpRoot = Path.Combine(RepoRoot, "run", "ftp", "root");
         private Form1 main;
         private Form2 fxp;
@@ -40,7 +41,8 @@ namespace MP3Tool.Tests
             main = OpenMain();
             Click(main, "fXPToolStripMenuItem_Click");
             fxp = Field<Form2>(main, "FXP");
-            WaitFor(() => Enumerable.Range(1, 9).All(n => Box(fxp, n).Contains("Current Directory")) && Sites.All(s => Status(fxp, s) == s + " Status: Online"));
+            WaitFor(() => Enumerable.Range(1, 9).All(n => Box(fxp, n).Contains("Current Directory")) && Sites.All(s => Status(fxp, s) == s + " Status: Online")
+                && Sessions.All(s => Field<Rebex.Net.Ftp>(fxp, s).State == Rebex.Net.FtpState.Ready));
             return fxp;
         }
 
@@ -129,6 +131,178 @@ namespace MP3Tool.Tests
             Assert.Contains("230 FXP Started to FEO.", Box(fxp, 1));
             Assert.Matches("File transfer succeeded. Transfered [0-9]+ bytes in [0-9]+ seconds.", File.ReadAllText(Path.Combine(Work, "C:", "1", "FEO.txt")));
             Assert.Contains("File transfer succeeded.", File.ReadAllText(Path.Combine(Work, "C:", "1", "AUR.txt")));
+            Close();
+        }
+
+        private void RunFxpAndWait(params int[] boxes)
+        {
+            Click(main, "btnRunFXP_Click");
+            WaitFor(() => boxes.All(n => Field<TextBox>(fxp, "txtFTP" + n + "Response").BackColor == System.Drawing.Color.Lime), 60);
+        }
+
+        private void DisconnectFromMenu(int box)
+        {
+            // What a right-click on the box does before the menu opens.
+            Call(Field<ContextMenuStrip>(fxp, "contexMenu"), "SetSourceControl", Field<TextBox>(fxp, "txtFTP" + box + "Response"));
+            Click(fxp, "disconnectToolStripMenuItem_Click");
+        }
+
+        [Fact]
+        public void FxpPreAnnouncesTheReleaseOnceEverySiteIsReady()
+        {
+            string name = UploadRelease("Pre Sites");
+            OpenFxp();
+            fxp.FXPPRE();
+            WaitFor(() => Box(fxp, 1).Contains("PREED") && Enumerable.Range(2, 8).All(n => Box(fxp, n).Contains("500")), 60);
+            for (int n = 2; n <= 9; n++)
+            {
+                Assert.Contains("READY TO PRE", Box(fxp, n));
+                Assert.Contains("site pre " + name + "\r\n", Box(fxp, n));
+                Assert.Contains("not understood", Box(fxp, n));
+            }
+            Close();
+        }
+
+        [Fact]
+        public void PreButtonAnnouncesAtOnce()
+        {
+            OpenFxp();
+            Form1.sendtext = "Pre_Now-Release-2026-PRILETEC";
+            Click(fxp, "timer4_Tick");
+            Click(fxp, "btnCheck_Click");
+            Click(fxp, "btnPRE_Click");
+            WaitFor(() => Enumerable.Range(2, 8).All(n => Box(fxp, n).Contains("not understood")));
+            Assert.Contains("site pre Pre_Now-Release-2026-PRILETEC\r\n", Box(fxp, 5));
+            Close();
+        }
+
+        [Fact]
+        public void CheckSaysWhetherTheReleaseIsOnEachSite()
+        {
+            string name = UploadRelease("Check Sites");
+            OpenFxp();
+            RunFxpAndWait(2, 3, 4, 5, 6, 7, 8, 9);
+            Click(fxp, "btnCheck_Click");
+            long size = new FileInfo(SiteFile("dump", name, "01-", ".mp3")).Length;
+            foreach (var site in Sites)
+            {
+                Assert.Equal(site + " Status: Release Folder Exists", Status(fxp, site));
+                Assert.Equal(System.Drawing.Color.Lime, Field<Label>(fxp, "lbl" + site + "status").BackColor);
+            }
+            Assert.Equal("Size: " + size, Field<Label>(fxp, "lblFTP9size").Text);
+            Form1.sendtext = "Not_There-Release-2026-PRILETEC";
+            Click(fxp, "timer4_Tick");
+            Click(fxp, "btnCheck_Click");
+            Assert.All(Sites, site => Assert.Equal(site + " Status: BAD - not Exists", Status(fxp, site)));
+            Assert.Equal(System.Drawing.Color.Red, Field<Label>(fxp, "lblGYstatus").BackColor);
+            Form1.sendtext = "";
+            Click(fxp, "timer4_Tick");
+            Click(fxp, "btnCheck_Click");
+            Assert.Contains("Release is not Selected", Messages);
+            Close();
+        }
+
+        [Fact]
+        public void DeleteRemovesTheReleaseFromEverySite()
+        {
+            string name = UploadRelease("Delete Sites");
+            OpenFxp();
+            RunFxpAndWait(2, 3, 4, 5, 6, 7, 8, 9);
+            Click(fxp, "btnCheck_Click");
+            Click(fxp, "btnFXP_Click");
+            WaitFor(() => Sites.All(site => !Directory.Exists(Path.Combine(FtpRoot, site.ToLower(), name))));
+            WaitFor(() => Enumerable.Range(2, 8).All(n => Box(fxp, n).Contains("Direcotry " + name + " Deleted.")));
+            Close();
+        }
+
+        [Fact]
+        public void DisconnectConnectAndTheBoxMenuDisconnect()
+        {
+            OpenFxp();
+            Click(fxp, "btnDisconnect_Click");
+            Assert.All(Sites, site => Assert.Equal(site + " Status: Disconnected", Status(fxp, site)));
+            Assert.Equal("", Box(fxp, 2));
+            Assert.False(Field<Rebex.Net.Ftp>(fxp, "ftp1_1").IsConnected);
+            Click(fxp, "btnConnect_Click");
+            WaitFor(() => Sites.All(site => Status(fxp, site) == site + " Status: Online") && Enumerable.Range(2, 8).All(n => Box(fxp, n).Contains("Current Directory")));
+            DisconnectFromMenu(3);
+            Assert.False(Field<CheckedListBox>(fxp, "chklSites").GetItemChecked(1));
+            Assert.Equal("", Box(fxp, 3));
+            Application.DoEvents();
+            Thread.Sleep(1100);
+            Application.DoEvents();
+            Assert.Equal("AUR Status: Disconnected", Status(fxp, "AUR"));
+            Assert.Equal("FEO Status: Online", Status(fxp, "FEO"));
+            Close();
+        }
+
+        [Fact]
+        public void KeepAliveTouchesIdleSitesAndReconnectsADroppedOne()
+        {
+            OpenFxp();
+            Click(fxp, "timer3_Tick");
+            Assert.All(Enumerable.Range(2, 8), n => Assert.Contains("NOOP Send...", Box(fxp, n)));
+            string pid = File.ReadAllText(Path.Combine(RepoRoot, "run", "ftp", "sites.pid")).Trim();
+            Process.Start("pkill", "-P " + pid).WaitForExit();
+            Thread.Sleep(300);
+            Click(fxp, "timer3_Tick");
+            WaitFor(() => Box(fxp, 2).Split(new[] { "Current Directory" }, StringSplitOptions.None).Length == 3);
+            WaitFor(() => Status(fxp, "FEO") == "FEO Status: Online");
+            Close();
+        }
+
+        [Fact]
+        public void KillFxpDisconnectsAndUntickingClosesTheWindow()
+        {
+            main = OpenMain();
+            Field<CheckBox>(main, "chkFXP").Checked = true;
+            fxp = Field<Form2>(main, "FXP");
+            WaitFor(() => Enumerable.Range(1, 9).All(n => Box(fxp, n).Contains("Current Directory")));
+            Click(main, "btnKillFXP_Click");
+            foreach (var session in new[] { "ftp1", "ftp1_1", "ftp2", "ftp2_1", "ftp6_1", "ftp9" })
+                Assert.False(Field<Rebex.Net.Ftp>(fxp, session).IsConnected, session);
+            Field<CheckBox>(main, "chkFXP").Checked = false;
+            Assert.Null(Field<Form2>(main, "FXP"));
+            Assert.True(fxp.IsDisposed);
+        }
+
+        [Fact]
+        public void MainWindowStartClearsTheSessionLogs()
+        {
+            string log = Path.Combine(Work, "C:", "1", "FEO.txt");
+            File.WriteAllText(log, "old transfer line");
+            using (OpenMain())
+                Assert.False(File.Exists(log));
+        }
+
+        [Fact]
+        public void WithoutAlcHogGetsTheMp3Itself()
+        {
+            string name = UploadRelease("No Alc");
+            OpenFxp();
+            Field<CheckedListBox>(fxp, "chklSites").SetItemChecked(7, false);
+            RunFxpAndWait(2, 3, 4, 5, 6, 7, 8);
+            Assert.Equal(File.ReadAllBytes(SiteFile("dump", name, "01-", ".mp3")), File.ReadAllBytes(SiteFile("HOG", name, "01-", ".mp3")));
+            Assert.Contains("230 FXP Completed On HOG.", Box(fxp, 1));
+            Assert.DoesNotContain("ALC", Box(fxp, 1));
+            Assert.False(Directory.Exists(Path.Combine(FtpRoot, "alc", name)));
+            Close();
+        }
+
+        [Fact]
+        public void WithNoOnwardSitesFeoIsCopiedAndReportedDirectly()
+        {
+            string name = UploadRelease("Feo Only");
+            OpenFxp();
+            DisconnectFromMenu(5);
+            DisconnectFromMenu(6);
+            DisconnectFromMenu(7);
+            RunFxpAndWait(2, 3, 4, 8);
+            Assert.Contains("230 FXP Completed On FEO.", Box(fxp, 1));
+            Assert.Contains("File 01-" + name.ToLower() + ".mp3 has been transferred via FXP.", Box(fxp, 2));
+            Assert.Equal(File.ReadAllBytes(SiteFile("dump", name, "01-", ".mp3")), File.ReadAllBytes(SiteFile("FEO", name, "01-", ".mp3")));
+            foreach (var site in new[] { "nmd", "hog", "ch" })
+                Assert.False(Directory.Exists(Path.Combine(FtpRoot, site, name)));
             Close();
         }
     }

@@ -51,5 +51,56 @@ namespace MP3Tool.Tests
                 Assert.Equal("MP3 Header is OK", Field<ToolStripStatusLabel>(form, "toolStripStatusLabel1").Text);
             }
         }
+
+        /// <summary>A control connection that hands out the given reply pieces, one per Receive.</summary>
+        private class ScriptedSocket : Rebex.Net.ISocket
+        {
+            private readonly System.Collections.Generic.Queue<string> pieces;
+            public string Sent = "";
+            public ScriptedSocket(params string[] pieces) { this.pieces = new System.Collections.Generic.Queue<string>(pieces); }
+            public int Timeout { get { return 100; } }
+            public int Send(byte[] buffer, int offset, int count, System.Net.Sockets.SocketFlags flags) { Sent += System.Text.Encoding.ASCII.GetString(buffer, offset, count); return count; }
+            public bool Poll(int microSeconds, Rebex.Net.SocketSelectMode mode) { return pieces.Count > 0; }
+            public int Receive(byte[] buffer, int offset, int count, System.Net.Sockets.SocketFlags flags)
+            {
+                var bytes = System.Text.Encoding.ASCII.GetBytes(pieces.Dequeue());
+                bytes.CopyTo(buffer, offset);
+                return bytes.Length;
+            }
+        }
+
+        private static string SendCommand(Rebex.Net.ISocket socket, string command)
+        {
+            var form = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Form2));
+            return (string)Call(form, "SendCommand", socket, command);
+        }
+
+        [Fact]
+        public void RawCommandReadsUpToTheFinalReplyLine()
+        {
+            var socket = new ScriptedSocket("257-first\r\n25", "7-second\r\n257 \"/x\" created\r\n", "250 not read\r\n");
+            Assert.Equal("257-first\r\n257-second\r\n257 \"/x\" created", SendCommand(socket, "MKD x"));
+            Assert.Equal("MKD x\r\n", socket.Sent);
+            Assert.Equal("421 partial", SendCommand(new ScriptedSocket("421 partial"), "NOOP"));
+            Assert.Equal("", SendCommand(new ScriptedSocket(""), "NOOP"));
+        }
+
+        [Fact]
+        public void TransferLogLineGivesBytesAndWholeSeconds()
+        {
+            string log = Path.Combine(Work, "transfer.txt");
+            var session = new Rebex.Net.Ftp { LogWriter = new Rebex.FileLogWriter(log, Rebex.LogLevel.Error) };
+            var form = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Form2));
+            foreach (var handler in new[] { "ftp_TransferProgressChanged2", "ftp_TransferProgressChanged3", "ftp_TransferProgressChanged6_1" })
+            {
+                Call(form, handler, session, new Rebex.Net.FtpTransferProgressChangedEventArgs { TransferState = Rebex.IO.TransferProgressState.Transferring, BytesTransferred = 1, BytesPerSecond = 1 });
+                Call(form, handler, session, new Rebex.Net.FtpTransferProgressChangedEventArgs { TransferState = Rebex.IO.TransferProgressState.End, BytesTransferred = 5000000, BytesPerSecond = 2000000 });
+                Call(form, handler, session, new Rebex.Net.FtpTransferProgressChangedEventArgs { TransferState = Rebex.IO.TransferProgressState.End, BytesTransferred = 7, BytesPerSecond = 0 });
+            }
+            var lines = File.ReadAllLines(log);
+            Assert.Equal(6, lines.Length);
+            Assert.EndsWith("File transfer succeeded. Transfered 5000000 bytes in 2 seconds.", lines[0]);
+            Assert.EndsWith("File transfer succeeded. Transfered 7 bytes in 0 seconds.", lines[1]);
+        }
     }
 }
