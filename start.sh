@@ -16,5 +16,5 @@ done
 [ -n "$MP3TOOL_NO_RUN" ] && exit 0
 [ "$(id -u)" = 0 ] && "$here/stubs/sites.sh"
 cd "$work"
-export MONO_IOMAP=all PATH="$here/stubs/bin:$PATH"
+export MONO_IOMAP=all PATH="$here/stubs/tools:$PATH"
 exec mono "$here/run/app/MP3Tool.exe" "$@"

@@ -6,5 +6,5 @@ here=$(cd "$(dirname "$0")" && pwd)
 cd "$here"
 MP3TOOL_NO_RUN=1 ./start.sh
 stubs/sites.sh
-export MONO_IOMAP=all PATH="$here/stubs/bin:$PATH"
+export MONO_IOMAP=all PATH="$here/stubs/tools:$PATH"
 xvfb-run -a dotnet test MP3Tool.sln "$@"
