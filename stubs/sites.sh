@@ -88,7 +88,8 @@ proftpd -c "$state/dump.conf"
 } > "$work/C:/1/Settings.ini"
 printf '[DUMP]\nHostName=127.0.0.1\nPort=%s\nUserName=%s\nPassword=%s\nDir=/\nPREcmd=site pre\n[FTP2_1]\nHostName=127.0.0.1\nPort=%s\nUserName=%s\nPassword=%s\n' \
   $implicit_port $user $pass $explicit_port $user $pass > "$work/C:/1/FXP.ini"
-for port in $explicit_port $implicit_port; do
-  for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.1; done
+for name in sites dump; do
+  for i in $(seq 50); do [ -s "$state/$name.pid" ] && break; sleep 0.1; done
+  [ -s "$state/$name.pid" ] || { echo "proftpd ($name) did not start, see $state/$name.log" >&2; exit 1; }
 done
 echo "FTP sites up: explicit TLS on 127.0.0.1:$explicit_port, implicit TLS (DUMP) on 127.0.0.1:$implicit_port"
