@@ -776,9 +776,8 @@ namespace MP3Tool
                     {
                         ftp1.CopyToAnotherServer(ftp2, ReleaseNameFolder + mp3fileName, FTP2HomeFolder + ReleaseNameFolder + mp3fileName);
                     }
-                    // Only when none of the onward sites is connected is the MP3 copied
-                    // synchronously, so completion is reported and the box turned green only in
-                    // that case.
+                    // Only when none of the onward sites is connected is the MP3 copied here and
+                    // completion reported with the box turned green; otherwise FXP2_2 reports it.
                     if (ftp5.IsConnected == false && ftp6.IsConnected == false && ftp7.IsConnected == false)
                     {
                         ftp1.CopyToAnotherServer(ftp2, ReleaseNameFolder + mp3fileName, FTP2HomeFolder + ReleaseNameFolder + mp3fileName);
