@@ -41,8 +41,7 @@ namespace MP3Tool.Tests
             main = OpenMain();
             Click(main, "fXPToolStripMenuItem_Click");
             fxp = Field<Form2>(main, "FXP");
-            WaitFor(() => Enumerable.Range(1, 9).All(n => Box(fxp, n).Contains("Current Directory")) && Sites.All(s => Status(fxp, s) == s + " Status: Online")
-                && Sessions.All(s => Field<Rebex.Net.Ftp>(fxp, s).State == Rebex.Net.FtpState.Ready));
+            WaitFor(() => Connected(fxp));
             return fxp;
         }
 
@@ -70,9 +69,24 @@ namespace MP3Tool.Tests
             return Path.Combine(FtpRoot, site.ToLower(), name, prefix + name.ToLower() + ext);
         }
 
+        private static int Count(string text, string word) { return text.Split(new[] { word }, StringSplitOptions.None).Length - 1; }
+
+        private bool SessionsReady() { return Sessions.All(s => Field<Rebex.Net.Ftp>(fxp, s).State == Rebex.Net.FtpState.Ready); }
+
+        /// <summary>Every connect thread of the window is through: each box shows its folder, each site is Online, each session idle.</summary>
+        internal static bool Connected(Form2 f)
+        {
+            return Enumerable.Range(1, 9).All(n => Box(f, n).Contains("Current Directory")) && Sites.All(s => Status(f, s) == s + " Status: Online")
+                && Sessions.All(s => Field<Rebex.Net.Ftp>(f, s).State == Rebex.Net.FtpState.Ready);
+        }
+
+        /// <summary>Kill FXP once every site's connect thread has logged its end ("Current Directory"
+        /// or "Offline"): a thread still logging into a disposed window would crash the test host.</summary>
         private void Close()
         {
-            if (main != null) Click(main, "btnKillFXP_Click");
+            if (main == null) return;
+            WaitFor(() => Enumerable.Range(2, 8).Select(n => Box(fxp, n)).All(b => Count(b, "Connecting to") == Count(b, "Current Directory") + Count(b, "Offline")));
+            Click(main, "btnKillFXP_Click");
         }
 
         [Fact]
@@ -102,7 +116,7 @@ namespace MP3Tool.Tests
             main = OpenMain();
             Click(main, "fXPToolStripMenuItem_Click");
             fxp = Field<Form2>(main, "FXP");
-            WaitFor(() => Box(fxp, 7).Contains("Offline") && Status(fxp, "GY") == "GY Status: Online");
+            WaitFor(() => Box(fxp, 7).Contains("Offline") && Status(fxp, "GY") == "GY Status: Online" && SessionsReady());
             Assert.Contains("Cant Connect to CH", Box(fxp, 7));
             Assert.Contains("Trying again....", Box(fxp, 7));
             Assert.Equal("CH Status: Disconnected", Status(fxp, "CH"));
@@ -224,7 +238,7 @@ namespace MP3Tool.Tests
             Assert.Equal("", Box(fxp, 2));
             Assert.False(Field<Rebex.Net.Ftp>(fxp, "ftp1_1").IsConnected);
             Click(fxp, "btnConnect_Click");
-            WaitFor(() => Sites.All(site => Status(fxp, site) == site + " Status: Online") && Enumerable.Range(2, 8).All(n => Box(fxp, n).Contains("Current Directory")));
+            WaitFor(() => Sites.All(site => Status(fxp, site) == site + " Status: Online") && Enumerable.Range(2, 8).All(n => Box(fxp, n).Contains("Current Directory")) && SessionsReady());
             DisconnectFromMenu(3);
             Assert.False(Field<CheckedListBox>(fxp, "chklSites").GetItemChecked(1));
             Assert.Equal("", Box(fxp, 3));
@@ -257,7 +271,7 @@ namespace MP3Tool.Tests
             main = OpenMain();
             Field<CheckBox>(main, "chkFXP").Checked = true;
             fxp = Field<Form2>(main, "FXP");
-            WaitFor(() => Enumerable.Range(1, 9).All(n => Box(fxp, n).Contains("Current Directory")));
+            WaitFor(() => Connected(fxp));
             Click(main, "btnKillFXP_Click");
             foreach (var session in new[] { "ftp1", "ftp1_1", "ftp2", "ftp2_1", "ftp6_1", "ftp9" })
                 Assert.False(Field<Rebex.Net.Ftp>(fxp, session).IsConnected, session);
