@@ -20,16 +20,10 @@ namespace MP3Tool.Tests
         private Form1 main;
         private Form2 fxp;
 
-        private void WaitFor(Func<bool> condition, int seconds = 30)
+        protected override string State()
         {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out:\n" + (fxp == null ? "" :
-                    string.Join("\n", Enumerable.Range(1, 9).Select(n => n + ": " + Box(fxp, n))) + string.Join("\n", Sites.Select(x => Status(fxp, x))) + " timer1=" + Field<System.Windows.Forms.Timer>(fxp, "timer1").Enabled + " thread=" + Thread.CurrentThread.ManagedThreadId));
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
+            return fxp == null ? "" : string.Join("\n", Enumerable.Range(1, 9).Select(n => n + ": " + Box(fxp, n))) + string.Join("\n", Sites.Select(x => Status(fxp, x)))
+                + " timer1=" + Field<System.Windows.Forms.Timer>(fxp, "timer1").Enabled + " thread=" + Thread.CurrentThread.ManagedThreadId;
         }
 
         private static string Box(Form2 f, int n) { return Field<TextBox>(f, "txtFTP" + n + "Response").Text; }
@@ -71,13 +65,13 @@ namespace MP3Tool.Tests
 
         private static int Count(string text, string word) { return text.Split(new[] { word }, StringSplitOptions.None).Length - 1; }
 
-        private bool SessionsReady() { return Sessions.All(s => Field<Rebex.Net.Ftp>(fxp, s).State == Rebex.Net.FtpState.Ready); }
+        private static bool SessionsReady(Form2 f) { return Sessions.All(s => Field<Rebex.Net.Ftp>(f, s).State == Rebex.Net.FtpState.Ready); }
 
         /// <summary>Every connect thread of the window is through: each box shows its folder, each site is Online, each session idle.</summary>
         internal static bool Connected(Form2 f)
         {
             return Enumerable.Range(1, 9).All(n => Box(f, n).Contains("Current Directory")) && Sites.All(s => Status(f, s) == s + " Status: Online")
-                && Sessions.All(s => Field<Rebex.Net.Ftp>(f, s).State == Rebex.Net.FtpState.Ready);
+                && SessionsReady(f);
         }
 
         /// <summary>Kill FXP once every site's connect thread has logged its end ("Current Directory"
@@ -116,7 +110,7 @@ namespace MP3Tool.Tests
             main = OpenMain();
             Click(main, "fXPToolStripMenuItem_Click");
             fxp = Field<Form2>(main, "FXP");
-            WaitFor(() => Box(fxp, 7).Contains("Offline") && Status(fxp, "GY") == "GY Status: Online" && SessionsReady());
+            WaitFor(() => Box(fxp, 7).Contains("Offline") && Status(fxp, "GY") == "GY Status: Online" && SessionsReady(fxp));
             Assert.Contains("Cant Connect to CH", Box(fxp, 7));
             Assert.Contains("Trying again....", Box(fxp, 7));
             Assert.Equal("CH Status: Disconnected", Status(fxp, "CH"));
@@ -238,7 +232,7 @@ namespace MP3Tool.Tests
             Assert.Equal("", Box(fxp, 2));
             Assert.False(Field<Rebex.Net.Ftp>(fxp, "ftp1_1").IsConnected);
             Click(fxp, "btnConnect_Click");
-            WaitFor(() => Sites.All(site => Status(fxp, site) == site + " Status: Online") && Enumerable.Range(2, 8).All(n => Box(fxp, n).Contains("Current Directory")) && SessionsReady());
+            WaitFor(() => Sites.All(site => Status(fxp, site) == site + " Status: Online") && Enumerable.Range(2, 8).All(n => Box(fxp, n).Contains("Current Directory")) && SessionsReady(fxp));
             DisconnectFromMenu(3);
             Assert.False(Field<CheckedListBox>(fxp, "chklSites").GetItemChecked(1));
             Assert.Equal("", Box(fxp, 3));

@@ -131,6 +131,21 @@ namespace MP3Tool.Tests
             }
         }
 
+        /// <summary>What a timed-out wait reports besides the timeout.</summary>
+        protected virtual string State() { return ""; }
+
+        /// <summary>Pumps the window messages until the condition holds; fails after the given seconds.</summary>
+        protected void WaitFor(Func<bool> condition, int seconds = 30)
+        {
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out:\n" + State());
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
         protected static void Click(object form, string handler)
         {
             Call(form, handler, form, EventArgs.Empty);

@@ -242,12 +242,7 @@ namespace MP3Tool.Tests
                 SelectFolder(form, dir);
                 FillNewTag(form);
                 Field<CheckBox>(form, "chkUpload").Checked = true;
-                var watch = System.Diagnostics.Stopwatch.StartNew();
-                while (!FxpTests.Connected(Field<Form2>(form, "FXP")) && watch.Elapsed.TotalSeconds < 30)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(20);
-                }
+                WaitFor(() => FxpTests.Connected(Field<Form2>(form, "FXP")));
                 Click(form, "btnCreateRelease_Click");
                 Assert.Empty(Messages);
                 Assert.Equal(Text(form, "grp2txtReleaseName"), File.ReadAllText(record).Trim());
