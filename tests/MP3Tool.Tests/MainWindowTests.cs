@@ -213,18 +213,19 @@ namespace MP3Tool.Tests
         [Fact]
         public void CreateReleaseInSplitModeJoinsTheFilesFirst()
         {
-            string dir = Release("Split", "vbr44.mp3", "cbr48.mp3");
-            long joined = new FileInfo(Path.Combine(dir, "vbr44.mp3")).Length + new FileInfo(Path.Combine(dir, "cbr48.mp3")).Length;
+            string dir = Release("Split", "vbr44.mp3");
+            File.Copy(Path.Combine(dir, "vbr44.mp3"), Path.Combine(dir, "vbr44b.mp3"));
             using (var form = OpenMain())
             {
                 SelectFolder(form, dir);
+                Assert.Equal("0:01", Text(form, "grp1txtTime"));
                 FillNewTag(form);
                 Field<CheckBox>(form, "chkSplit").Checked = true;
                 Click(form, "btnCreateRelease_Click");
                 string rel = Path.Combine(Work, "music", Text(form, "grp2txtReleaseName"));
-                var mp3s = Directory.GetFiles(rel, "*.mp3");
-                Assert.Single(mp3s);
-                Assert.True(new FileInfo(mp3s[0]).Length > joined - 1000);
+                Assert.Single(Directory.GetFiles(rel, "*.mp3"));
+                // 59 frames of 1152 samples at 44.1 kHz each: 1.5 s alone, 3.1 s joined.
+                Assert.Equal("0:03", Text(form, "grp1txtTime"));
             }
         }
 
