@@ -163,6 +163,7 @@ namespace MP3Tool
             // 
             this.txtFTP2Response.BackColor = System.Drawing.Color.WhiteSmoke;
             this.txtFTP2Response.ContextMenuStrip = this.contexMenu;
+            this.txtFTP2Response.ContextMenu = null;
             this.txtFTP2Response.Enabled = false;
             this.txtFTP2Response.Location = new System.Drawing.Point(10, 200);
             this.txtFTP2Response.Multiline = true;
@@ -190,6 +191,7 @@ namespace MP3Tool
             // 
             this.txtFTP3Response.BackColor = System.Drawing.Color.WhiteSmoke;
             this.txtFTP3Response.ContextMenuStrip = this.contexMenu;
+            this.txtFTP3Response.ContextMenu = null;
             this.txtFTP3Response.Enabled = false;
             this.txtFTP3Response.Location = new System.Drawing.Point(250, 200);
             this.txtFTP3Response.Multiline = true;
@@ -217,6 +219,7 @@ namespace MP3Tool
             // 
             this.txtFTP4Response.BackColor = System.Drawing.Color.WhiteSmoke;
             this.txtFTP4Response.ContextMenuStrip = this.contexMenu;
+            this.txtFTP4Response.ContextMenu = null;
             this.txtFTP4Response.Enabled = false;
             this.txtFTP4Response.Location = new System.Drawing.Point(490, 200);
             this.txtFTP4Response.Multiline = true;
@@ -244,6 +247,7 @@ namespace MP3Tool
             // 
             this.txtFTP5Response.BackColor = System.Drawing.Color.WhiteSmoke;
             this.txtFTP5Response.ContextMenuStrip = this.contexMenu;
+            this.txtFTP5Response.ContextMenu = null;
             this.txtFTP5Response.Enabled = false;
             this.txtFTP5Response.Location = new System.Drawing.Point(730, 200);
             this.txtFTP5Response.Multiline = true;
@@ -271,6 +275,7 @@ namespace MP3Tool
             // 
             this.txtFTP6Response.BackColor = System.Drawing.Color.WhiteSmoke;
             this.txtFTP6Response.ContextMenuStrip = this.contexMenu;
+            this.txtFTP6Response.ContextMenu = null;
             this.txtFTP6Response.Enabled = false;
             this.txtFTP6Response.Location = new System.Drawing.Point(10, 465);
             this.txtFTP6Response.Multiline = true;
@@ -298,6 +303,7 @@ namespace MP3Tool
             // 
             this.txtFTP7Response.BackColor = System.Drawing.Color.WhiteSmoke;
             this.txtFTP7Response.ContextMenuStrip = this.contexMenu;
+            this.txtFTP7Response.ContextMenu = null;
             this.txtFTP7Response.Enabled = false;
             this.txtFTP7Response.Location = new System.Drawing.Point(250, 465);
             this.txtFTP7Response.Multiline = true;
@@ -325,6 +331,7 @@ namespace MP3Tool
             // 
             this.txtFTP8Response.BackColor = System.Drawing.Color.WhiteSmoke;
             this.txtFTP8Response.ContextMenuStrip = this.contexMenu;
+            this.txtFTP8Response.ContextMenu = null;
             this.txtFTP8Response.Enabled = false;
             this.txtFTP8Response.Location = new System.Drawing.Point(490, 465);
             this.txtFTP8Response.Multiline = true;
@@ -352,6 +359,7 @@ namespace MP3Tool
             // 
             this.txtFTP9Response.BackColor = System.Drawing.Color.WhiteSmoke;
             this.txtFTP9Response.ContextMenuStrip = this.contexMenu;
+            this.txtFTP9Response.ContextMenu = null;
             this.txtFTP9Response.Enabled = false;
             this.txtFTP9Response.Location = new System.Drawing.Point(730, 465);
             this.txtFTP9Response.Multiline = true;
