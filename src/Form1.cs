@@ -741,6 +741,7 @@ namespace MP3Tool
             if (lstMP3s.Items.Count > 1 && chkSplit.Checked == true)
             {
                 SplitMode(txtFolderPath.Text, "*.mp3", txtFolderPath.Text + "final.mp3", txtFolderPath.Text + "01-final.mp3");
+                reload_id3Tag();
             }
 
 

@@ -226,6 +226,8 @@ namespace MP3Tool.Tests
                 Assert.Single(Directory.GetFiles(rel, "*.mp3"));
                 // 59 frames of 1152 samples at 44.1 kHz each: 1.5 s alone, 3.1 s joined.
                 Assert.Equal("0:03", Text(form, "grp1txtTime"));
+                string nfo = File.ReadAllText(Directory.GetFiles(rel, "*.nfo").Single(), System.Text.Encoding.GetEncoding(437));
+                Assert.Contains("Time    : 0:03", nfo);
             }
         }
 
