@@ -23,7 +23,7 @@ namespace MP3Tool.Tests
         protected override string State()
         {
             return fxp == null ? "" : string.Join("\n", Enumerable.Range(1, 9).Select(n => n + ": " + Box(fxp, n))) + string.Join("\n", Sites.Select(x => Status(fxp, x)))
-                + " timer1=" + Field<System.Windows.Forms.Timer>(fxp, "timer1").Enabled + " thread=" + Thread.CurrentThread.ManagedThreadId;
+                + " disposed=" + fxp.IsDisposed + " timer1=" + Field<System.Windows.Forms.Timer>(fxp, "timer1").Enabled + " thread=" + Thread.CurrentThread.ManagedThreadId;
         }
 
         private static string Box(Form2 f, int n) { return Field<TextBox>(f, "txtFTP" + n + "Response").Text; }
