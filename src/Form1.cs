@@ -159,7 +159,7 @@ namespace MP3Tool
             grp2txtReleaseName.Text = grp2txtReleaseName.Text.Replace("--", "-");
             // Collapses the doubled year that results when the album field already holds the same
             // year as the year box.
-            grp2txtReleaseName.Text = grp2txtReleaseName.Text.Replace("2018-2018", "2018");
+            if (grp2cmbYear.Text != "") grp2txtReleaseName.Text = grp2txtReleaseName.Text.Replace(grp2cmbYear.Text + "-" + grp2cmbYear.Text, grp2cmbYear.Text);
         }
 
         /// <summary>
@@ -291,8 +291,8 @@ namespace MP3Tool
                 tw.Write(texto.ToString());
                 txtSKL.Refresh();
                 progressBar1.Value = 30;
-                ID3v1();
-                ID3v2();
+                // A tag that cannot be written stops the release before the file is renamed.
+                if (!ID3v1() || !ID3v2()) return;
                 System.IO.File.Move(txtFolderPath.Text + "\\" + lstMP3s.SelectedItem, txtFolderPath.Text + "\\01-" + grp2txtReleaseName.Text.ToLower() + ".mp3");
             }
             progressBar1.Value = 50;
@@ -334,8 +334,9 @@ namespace MP3Tool
                 }
                 else
                 {
+                    // The folder keeps its name, so the path stays on it, where the track now is.
                     lstMP3s.Items.Remove(lstMP3s.SelectedItem);
-                    txtFolderPath.Text = dst + @"\";
+                    txtFolderPath.Text = src;
                     txtFolderPath.Refresh();
                     lstMP3s.Items.Clear();
                     lstMP3s.Update();
@@ -395,7 +396,7 @@ namespace MP3Tool
 
             // Pads the standalone time field to 11 columns. For example, "3:45" (4 chars) gets 7
             // trailing spaces.
-            int time_lan = 11 - timelen;
+            int time_lan = 11;
             int Size_lan = 10 - filesizelen;
             string trael = grp2txtTitle.Text.ToString();
             string timelan = grp1txtTime.Text.ToString();
@@ -541,6 +542,9 @@ namespace MP3Tool
         }
         public void btnRunFXP_Click(object sender, EventArgs e)
         {
+            // With no FXP window yet, the window opens as from the FXP menu and its sites connect;
+            // a second click runs the copy.
+            if (FXP == null) { fXPToolStripMenuItem_Click(sender, e); return; }
             FXP.Show();
             FXP.FXPonly();
             lblgrp1Album.Focus();
@@ -554,9 +558,11 @@ namespace MP3Tool
                 btnRunFXP.Enabled = false;
             }
             else
+            {
                 btnCreateRelease.Enabled = true;
-            btnRefresh.Enabled = true;
-            btnRunFXP.Enabled = true;
+                btnRefresh.Enabled = true;
+                btnRunFXP.Enabled = true;
+            }
         }
 
         private void button2_Click(object sender, EventArgs e)
@@ -604,8 +610,8 @@ namespace MP3Tool
                     grp1txtMusicCRC.BackColor = System.Drawing.Color.Red;
                     grp1txtMusicActualCRC.BackColor = System.Drawing.Color.Red;
                 }
-                // This check passes when either CRC pair matches, while CheckCRC requires both.
-                if (grp1txtTagCRC.Text == grp1txtInfoActualTagCRC.Text || grp1txtMusicCRC.Text == grp1txtMusicActualCRC.Text)
+                // This check passes only when both CRC pairs match, as in CheckCRC.
+                if (grp1txtTagCRC.Text == grp1txtInfoActualTagCRC.Text && grp1txtMusicCRC.Text == grp1txtMusicActualCRC.Text)
                 {
                     grp1lblResult.Text = "OK";
                     grp1lblResult.BackColor = System.Drawing.Color.Lime;
@@ -731,20 +737,12 @@ namespace MP3Tool
 
 
         /// <summary>
-        /// The order matters. Split mode merges the tracks first, the header is repaired before the
-        /// tags and the name change, and the .sfv comes last so that it hashes the finished file.
+        /// The order matters. Split mode merges the tracks once the new tag is complete, the header
+        /// is repaired before the tags and the name change, and the .sfv comes last so that it
+        /// hashes the finished file.
         /// </summary>
         private void btnCreateRelease_Click(object sender, EventArgs e)
         {
-            // Merging only happens with more than one file and Split checked. A single file goes
-            // through as is.
-            if (lstMP3s.Items.Count > 1 && chkSplit.Checked == true)
-            {
-                SplitMode(txtFolderPath.Text, "*.mp3", txtFolderPath.Text + "final.mp3", txtFolderPath.Text + "01-final.mp3");
-                reload_id3Tag();
-            }
-
-
             // Artist, title, album, genre and year must all be non-blank before any file is
             // touched. Otherwise nothing is changed and FXP is disabled.
             if (grp2txtAlbum.Text.Trim() == "" || grp2txtTitle.Text.Trim() == "" || grp2cmbGenre.Text.Trim() == "" || grp2txtArtist.Text.Trim() == "" || grp2cmbYear.Text.Trim() == "")
@@ -757,6 +755,13 @@ namespace MP3Tool
             }
             else
             {
+                // Merging only happens with more than one file and Split checked. A single file goes
+                // through as is.
+                if (lstMP3s.Items.Count > 1 && chkSplit.Checked == true)
+                {
+                    SplitMode(txtFolderPath.Text, "*.mp3", txtFolderPath.Text + "final.mp3", txtFolderPath.Text + "01-final.mp3");
+                    reload_id3Tag();
+                }
                 FixMP3();
                 CreateRelease();
                 SFVCreator();
@@ -774,7 +779,7 @@ namespace MP3Tool
                 
                 DirectoryInfo parent = Directory.GetParent(Directory.GetParent(txtFolderPath.Text).ToString());
                 var folderPath = parent + @"\" + grp2txtReleaseName.Text;
-                Boolean dirExists = System.IO.Directory.Exists(folderPath);
+                Boolean dirExists = System.IO.Directory.Exists(folderPath) && txtFolderPath.Text == folderPath + @"\";
 
 
                 if (!dirExists)
@@ -868,10 +873,10 @@ namespace MP3Tool
 
         /// <summary>
         /// Writes an ID3v1.1 tag, the version that has a track-number byte. The track is always 1
-        /// because the release holds a single track. Any dialog answer other than Retry leaves the
-        /// method.
+        /// because the release holds a single track. Retry writes again; any other dialog answer
+        /// returns false.
         /// </summary>
-        private void ID3v1()
+        private bool ID3v1()
         {
             string s = txtFolderPath.Text + lstMP3s.SelectedItem.ToString();
             lstMP3s.SetSelected(0, true);
@@ -893,16 +898,18 @@ namespace MP3Tool
             catch (System.Exception)
             {
             
-                 if (System.Windows.Forms.MessageBox.Show("Cannot write ID3v1 data to file: " + s + ".\r\nPlease close the application that might use the folder or it\'s content and retry.", "ID3v1 Write Error", System.Windows.Forms.MessageBoxButtons.RetryCancel, System.Windows.Forms.MessageBoxIcon.Hand) != System.Windows.Forms.DialogResult.Retry) {   return; }
+                 if (System.Windows.Forms.MessageBox.Show("Cannot write ID3v1 data to file: " + s + ".\r\nPlease close the application that might use the folder or it\'s content and retry.", "ID3v1 Write Error", System.Windows.Forms.MessageBoxButtons.RetryCancel, System.Windows.Forms.MessageBoxIcon.Hand) != System.Windows.Forms.DialogResult.Retry) {   return false; }
+                 return ID3v1();
             }
             lstMP3s.SetSelected(0, true);
+            return true;
 
         }
         /// <summary>
         /// The ID3v2 tag is written through UltraID3 with the track number shown in the current-tag
-        /// panel. The list is then reset to this single file.
+        /// panel. The list is then reset to this single file. As in ID3v1, false means not written.
         /// </summary>
-        private void ID3v2()
+        private bool ID3v2()
         {
             string s = txtFolderPath.Text + lstMP3s.SelectedItem.ToString();
             lstMP3s.SetSelected(0, true);
@@ -926,11 +933,13 @@ namespace MP3Tool
             catch (System.Exception)
             {
 
-                if (MessageBox.Show("Cannot write ID3v2 data to file: " + s + ".\r\nPlease close the application that might use the folder or it\'s content and retry.", "ID3v2 Write Error", System.Windows.Forms.MessageBoxButtons.RetryCancel, System.Windows.Forms.MessageBoxIcon.Hand) != System.Windows.Forms.DialogResult.Retry) { return; }
+                if (MessageBox.Show("Cannot write ID3v2 data to file: " + s + ".\r\nPlease close the application that might use the folder or it\'s content and retry.", "ID3v2 Write Error", System.Windows.Forms.MessageBoxButtons.RetryCancel, System.Windows.Forms.MessageBoxIcon.Hand) != System.Windows.Forms.DialogResult.Retry) { return false; }
+                return ID3v2();
             }
             lstMP3s.Items.Clear();
             lstMP3s.Items.Add(Path.GetFileName(s));
             lstMP3s.SetSelected(0, true);
+            return true;
         }
 
 
@@ -1153,7 +1162,7 @@ namespace MP3Tool
                 try
                 {
                     System.IO.Directory.Move(src, dst);
-
+                    txtFolderPath.Text = dst + @"\";
                 }
                 catch (System.Exception)
                 {
@@ -1263,7 +1272,8 @@ namespace MP3Tool
         /// <summary>
         /// Concatenates the raw bytes of every matching file in GetFiles order into outputFilePath.
         /// It then runs VbrfixConsole to write outputFilePath2 with the encoder header rebuilt.
-        /// Finally it deletes every file in the folder except "01-final.mp3", whatever its case.
+        /// Finally, once that file is there, it deletes every file in the folder except
+        /// "01-final.mp3", whatever its case.
         /// inputDirectoryPath must end with a backslash because file names are appended to it
         /// directly.
         /// </summary>
@@ -1290,6 +1300,13 @@ namespace MP3Tool
             cmd.StartInfo.Arguments = " --removeUnknown --removeLame \"" + inputDirectoryPath + "final.mp3" + "\" \"" + outputFilePath2 + "\"";
             cmd.Start();
             cmd.WaitForExit();
+            // Without the rebuilt file the tracks stay as they are; only the joined copy goes.
+            if (cmd.ExitCode != 0 || !File.Exists(outputFilePath2))
+            {
+                File.Delete(outputFilePath);
+                MessageBox.Show("VbrfixConsole did not write " + outputFilePath2 + ". The files were not joined.");
+                return;
+            }
             // After this loop the folder holds only the merged track, including no .nfo or .sfv.
             string[] files = Directory.GetFiles(inputDirectoryPath);
             foreach (string file in files)

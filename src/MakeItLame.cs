@@ -217,16 +217,16 @@ namespace MP3Tool
             byte[] OldCRC = new byte[2];
             byte[] CurrentCRC_temp = new byte[2];
             Crc16 crc16 = new Crc16();
-            byte[] calcmp3data = new byte[intFilesize - intMusicStartPos];
-            fs.Seek(intMusicStartPos, SeekOrigin.Begin);
-            fs.Read(calcmp3data, 0, intFilesize - intMusicStartPos);
+            // The same range that WriteMusicCRC hashes, and its stored value at 188 of the frame.
+            byte[] calcmp3data = new byte[intFilesize - intMusicCrcOffset - intMusicStartPos - intMusicEndPos];
+            fs.Seek(intMusicCrcOffset + intMusicStartPos, SeekOrigin.Begin);
+            fs.Read(calcmp3data, 0, intFilesize - intMusicCrcOffset - intMusicStartPos - intMusicEndPos);
             byte[] CurrentCRC = crc16.ComputeChecksumBytes(calcmp3data);
-            fs.Seek(188, SeekOrigin.Begin);
+            fs.Seek(188 + intMusicStartPos, SeekOrigin.Begin);
             fs.Read(OldCRC, 0, 2);
             byte[] calcmp3data1 = new byte[0];
-            // Both checksums are compared as ASCII strings. Bytes above 0x7F all decode to '?', so
-            // distinct values can compare equal.
-            if (enc.GetString(OldCRC) == enc.GetString(CurrentCRC))
+            // Both checksums are compared byte for byte, as hex.
+            if (BitConverter.ToString(OldCRC) == BitConverter.ToString(CurrentCRC))
                 return true;
             else
                 return false;
@@ -244,7 +244,7 @@ namespace MP3Tool
             byte[] CurrentCRC = crc16.ComputeChecksumBytes(byteInfoTag);
             fs.Seek(190 + intMusicStartPos, SeekOrigin.Begin);
             fs.Read(OldCRC, 0, 2);
-            if (enc.GetString(OldCRC) == enc.GetString(CurrentCRC))
+            if (BitConverter.ToString(OldCRC) == BitConverter.ToString(CurrentCRC))
                 return true;
             else
                 return false;
@@ -253,6 +253,8 @@ namespace MP3Tool
         public void FixVbrHeader()
         {
             WriteLameTag();
+            // A reopen that failed and was cancelled leaves no open stream to write to.
+            if (fs == null || !fs.CanWrite) return;
             WriteMusicLength();
             WriteMusicCRC();
             WriteInfoTagCRC();

@@ -207,6 +207,45 @@ namespace MP3Tool.Tests
                 Assert.Equal(new[] { "Please fill all value." }, Messages);
                 Assert.Equal(new[] { "vbr44.mp3" }, Directory.GetFiles(dir).Select(Path.GetFileName));
                 Assert.Equal(before, File.ReadAllBytes(Path.Combine(dir, "vbr44.mp3")));
+                // Split mode joins nothing either while a field is blank.
+                File.Copy(Path.Combine(dir, "vbr44.mp3"), Path.Combine(dir, "vbr44b.mp3"));
+                SelectFolder(form, dir);
+                Field<CheckBox>(form, "chkSplit").Checked = true;
+                Click(form, "btnCreateRelease_Click");
+                Assert.Equal(2, Messages.Count(m => m == "Please fill all value."));
+                Assert.Equal(new[] { "vbr44.mp3", "vbr44b.mp3" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n));
+            }
+        }
+
+        [Fact]
+        public void CreateReleaseBesideAFolderOfTheSameNameStaysInItsOwnFolder()
+        {
+            string dir = Release("Taken", "vbr44.mp3");
+            using (var form = OpenMain())
+            {
+                SelectFolder(form, dir);
+                FillNewTag(form);
+                string name = Text(form, "grp2txtReleaseName"), other = Path.Combine(Work, "music", name);
+                Directory.CreateDirectory(other);
+                Click(form, "btnCreateRelease_Click");
+                Assert.Empty(Directory.GetFiles(other));
+                Assert.Contains("00-" + name.ToLower() + ".sfv", Directory.GetFiles(dir).Select(Path.GetFileName));
+                Assert.Equal("Cant rename folder, release failed!", Status(form));
+            }
+        }
+
+        [Fact]
+        public void RenameMovesTheFolderAndThePathFollows()
+        {
+            string dir = Release("Rename Me", "vbr44.mp3");
+            using (var form = OpenMain())
+            {
+                SelectFolder(form, dir);
+                FillNewTag(form);
+                Click(form, "button1_Click");
+                Assert.True(Directory.Exists(Path.Combine(Work, "music", Text(form, "grp2txtReleaseName"))));
+                Click(form, "btnRefresh_Click");
+                Assert.Equal("Old Title", Text(form, "grp1txtTitle"));
             }
         }
 
@@ -229,6 +268,33 @@ namespace MP3Tool.Tests
                 string nfo = File.ReadAllText(Directory.GetFiles(rel, "*.nfo").Single(), System.Text.Encoding.GetEncoding(437));
                 Assert.Contains("Time    : 0:03", nfo);
             }
+        }
+
+        [Fact]
+        public void CreateReleaseInSplitModeKeepsTheFilesWhenTheJoinFails()
+        {
+            string dir = Release("Split Fails", "vbr44.mp3");
+            File.Copy(Path.Combine(dir, "vbr44.mp3"), Path.Combine(dir, "vbr44b.mp3"));
+            string tools = Path.Combine(Work, "tools"), path = System.Environment.GetEnvironmentVariable("PATH");
+            Directory.CreateDirectory(tools);
+            File.WriteAllText(Path.Combine(tools, "VbrfixConsole.exe"), "#!/bin/sh\nexit 1\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(tools, "VbrfixConsole.exe")).WaitForExit();
+            System.Environment.SetEnvironmentVariable("PATH", tools + ":" + path);
+            try
+            {
+                using (var form = OpenMain())
+                {
+                    SelectFolder(form, dir);
+                    FillNewTag(form);
+                    Field<CheckBox>(form, "chkSplit").Checked = true;
+                    Click(form, "btnCreateRelease_Click");
+                    Assert.Contains(Messages, m => m.StartsWith("VbrfixConsole did not write"));
+                    string rel = Path.Combine(Work, "music", Text(form, "grp2txtReleaseName"));
+                    Assert.Equal(2, Directory.GetFiles(rel, "*.mp3").Length);
+                    Assert.Empty(Directory.GetFiles(rel, "*final.mp3"));
+                }
+            }
+            finally { System.Environment.SetEnvironmentVariable("PATH", path); }
         }
 
         [Fact]

@@ -50,6 +50,25 @@ namespace MP3Tool.Tests
                 Assert.Equal("OK", Field<Label>(form, "grp1lblResult").Text);
                 Assert.Equal("MP3 Header is OK", Field<ToolStripStatusLabel>(form, "toolStripStatusLabel1").Text);
             }
+            // The repaired file passes FixMP3's own checks; a stored checksum off by one bit fails them.
+            Assert.Equal(new[] { true, true }, Checks(mp3));
+            int frame = IdSharp.Tagging.ID3v2.ID3v2Helper.GetTagSize(mp3);
+            bytes = File.ReadAllBytes(mp3);
+            bytes[frame + 190] ^= 0x01;
+            File.WriteAllBytes(mp3, bytes);
+            Assert.Equal(new[] { true, false }, Checks(mp3));
+            bytes[frame + 188] ^= 0x01;
+            File.WriteAllBytes(mp3, bytes);
+            Assert.False(Checks(mp3)[0]);
+        }
+
+        /// <summary>MakeItLame's music and info checksum checks on the file.</summary>
+        private static bool[] Checks(string mp3)
+        {
+            var lame = System.Activator.CreateInstance(typeof(Form1).Assembly.GetType("MP3Tool.MakeItLame"), mp3);
+            var result = new[] { (bool)Call(lame, "HasCorrectMusicCRC"), (bool)Call(lame, "HasCorrectInfoTagCRC") };
+            Call(lame, "CloseFile");
+            return result;
         }
 
         /// <summary>A control connection that hands out the given reply pieces, one per Receive.</summary>
