@@ -13,35 +13,38 @@ namespace MP3Tool
         /// </summary>
         private void DeleteReleaseFTP4()
         {
-            if (ftp4.IsConnected && !ftp4.DirectoryExists(FTP4HomeFolder + PreReleaseName))
+            try
             {
-                AppendTextBox4(string.Format("Direcotry {0} Not Exists.\r\n", PreReleaseName));
-                ChangebackgroundColorTextBox4(Color.WhiteSmoke);
-            }
-
-            if (ftp4.IsConnected && ftp4.DirectoryExists(FTP4HomeFolder + PreReleaseName))
-            {
-                try
+                if (ftp4.IsConnected && !ftp4.DirectoryExists(FTP4HomeFolder + PreReleaseName))
                 {
-                    ftp4.ChangeDirectory(PreReleaseName);
-                    var Fl = ftp4.GetList();
-                    for (var i = 0; i < Fl.Count; i++)
+                    AppendTextBox4(string.Format("Direcotry {0} Not Exists.\r\n", PreReleaseName));
+                    ChangebackgroundColorTextBox4(Color.WhiteSmoke);
+                }
+
+                if (ftp4.IsConnected && ftp4.DirectoryExists(FTP4HomeFolder + PreReleaseName))
+                {
+                    try
                     {
-                        if (Fl[i].IsFile) { ftp4.DeleteFile(Fl[i].Name); }
+                        ftp4.ChangeDirectory(PreReleaseName);
+                        var Fl = ftp4.GetList();
+                        for (var i = 0; i < Fl.Count; i++)
+                        {
+                            if (Fl[i].IsFile) { ftp4.DeleteFile(Fl[i].Name); }
+                        }
                     }
+                    finally
+                    {
+                        ftp4.ChangeDirectory(FTP4HomeFolder);
+                        ftp4.Delete(PreReleaseName, TraversalMode.Recursive);
+                    }
+                    AppendTextBox4(string.Format("Direcotry {0} Deleted.\r\n", PreReleaseName));
+                    ChangebackgroundColorTextBox4(Color.WhiteSmoke);
                 }
-                finally
-                {
-                    ftp4.ChangeDirectory(FTP4HomeFolder);
-                    ftp4.Delete(PreReleaseName, TraversalMode.Recursive);
-                }
-                
-
             }
-            // Logged unconditionally, even when disconnected or after the "Not Exists" message
-            // above.
-            AppendTextBox4(string.Format("Direcotry {0} Deleted.\r\n", PreReleaseName));
-            ChangebackgroundColorTextBox4(Color.WhiteSmoke);
+            catch (System.Exception ex)
+            {
+                AppendTextBox4(string.Format("Direcotry {0} Not Deleted: {1}\r\n", PreReleaseName, ex.Message));
+            }
         }
 
     }

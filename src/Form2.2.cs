@@ -28,7 +28,8 @@ namespace MP3Tool
                 {
                     // Implicit SSL means TLS starts as soon as the socket opens, so FTP1Port has
                     // to be the server's implicit-TLS port, not the plain FTP control port.
-                    ftp1_1.Connect(FTP1IP, FTP1Port, Rebex.Net.SslMode.Implicit);     //пытаемся подключится
+                    if (!ftp1_1.IsConnected)
+                        ftp1_1.Connect(FTP1IP, FTP1Port, Rebex.Net.SslMode.Implicit);     //пытаемся подключится
                     // Login is only called when the session is not already authenticated, so a
                     // retry after a failed connect logs in again only when it has to.
                     if (!ftp1_1.IsAuthenticated)
@@ -82,9 +83,10 @@ namespace MP3Tool
             int maxTryCount = 1;        // максимальное число попыток
             var FTP = new Rebex.Net.Ftp();
             // From here on FTP refers to the field ftp1_2, so the settings and handler below apply
-            // to that shared instance.
+            // to that shared instance; the handler is removed first so that it is attached once.
             FTP = ftp1_2;
             FTP.LogWriter = new Rebex.FileLogWriter("C:\\1\\DUMP1_2.txt", Rebex.LogLevel.Info);
+            FTP.TransferProgressChanged -= new EventHandler<Rebex.Net.FtpTransferProgressChangedEventArgs>(this.ftp_TransferProgressChanged1_2);
             FTP.TransferProgressChanged += new EventHandler<Rebex.Net.FtpTransferProgressChangedEventArgs>(this.ftp_TransferProgressChanged1_2);
             FTP.Settings.SslAcceptAllCertificates = false;
             FTP.Timeout = 10000;
@@ -93,7 +95,8 @@ namespace MP3Tool
             {
                 try
                 {
-                    FTP.Connect(FTP1IP, FTP1Port, Rebex.Net.SslMode.Implicit);     //пытаемся подключится
+                    if (!FTP.IsConnected)
+                        FTP.Connect(FTP1IP, FTP1Port, Rebex.Net.SslMode.Implicit);     //пытаемся подключится
                     if (!FTP.IsAuthenticated)
                         FTP.Login(FTP1User, FTP1Pass);       //пытаемся залогинится
                     FTP.SecureTransfers = true;          //включаем шифрованние передачи данных
@@ -135,6 +138,7 @@ namespace MP3Tool
             var FTP = new Rebex.Net.Ftp();
             FTP = ftp1_3;
             FTP.LogWriter = new Rebex.FileLogWriter("C:\\1\\ftp1_3.txt", Rebex.LogLevel.Info);
+            FTP.TransferProgressChanged -= new EventHandler<Rebex.Net.FtpTransferProgressChangedEventArgs>(this.ftp_TransferProgressChanged1_3);
             FTP.TransferProgressChanged += new EventHandler<Rebex.Net.FtpTransferProgressChangedEventArgs>(this.ftp_TransferProgressChanged1_3);
             FTP.Settings.SslAcceptAllCertificates = false;
             FTP.Timeout = 10000;
@@ -142,7 +146,8 @@ namespace MP3Tool
             {
                 try
                 {
-                    FTP.Connect(FTP1IP, FTP1Port, Rebex.Net.SslMode.Implicit);     //пытаемся подключится
+                    if (!FTP.IsConnected)
+                        FTP.Connect(FTP1IP, FTP1Port, Rebex.Net.SslMode.Implicit);     //пытаемся подключится
                     if (!FTP.IsAuthenticated)
                         FTP.Login(FTP1User, FTP1Pass);       //пытаемся залогинится
                     FTP.SecureTransfers = true;          //включаем шифрованние передачи данных
@@ -184,6 +189,7 @@ namespace MP3Tool
             var FTP = new Rebex.Net.Ftp();
             FTP = ftp1_4;
             FTP.LogWriter = new Rebex.FileLogWriter("C:\\1\\ftp1_4.txt", Rebex.LogLevel.Info);
+            FTP.TransferProgressChanged -= new EventHandler<Rebex.Net.FtpTransferProgressChangedEventArgs>(this.ftp_TransferProgressChanged1_4);
             FTP.TransferProgressChanged += new EventHandler<Rebex.Net.FtpTransferProgressChangedEventArgs>(this.ftp_TransferProgressChanged1_4);
             FTP.Settings.SslAcceptAllCertificates = false;
             FTP.Timeout = 10000;
@@ -191,7 +197,8 @@ namespace MP3Tool
             {
                 try
                 {
-                    FTP.Connect(FTP1IP, FTP1Port, Rebex.Net.SslMode.Implicit);     //пытаемся подключится
+                    if (!FTP.IsConnected)
+                        FTP.Connect(FTP1IP, FTP1Port, Rebex.Net.SslMode.Implicit);     //пытаемся подключится
                     if (!FTP.IsAuthenticated)
                         FTP.Login(FTP1User, FTP1Pass);       //пытаемся залогинится
                     FTP.SecureTransfers = true;          //включаем шифрованние передачи данных
@@ -536,14 +543,14 @@ namespace MP3Tool
         /// </summary>
         private void PRESYNC()
         {
-            Thread t = new Thread(preFEO);
-            Thread t2 = new Thread(preAUR);
-            Thread t3 = new Thread(preB0W);
-            Thread t4 = new Thread(preNMD);
-            Thread t5 = new Thread(preHOG);
-            Thread t6 = new Thread(preCH);
-            Thread t7 = new Thread(preGY);
-            Thread t8 = new Thread(preALC);
+            Thread t = new Thread(() => SiteJob(preFEO));
+            Thread t2 = new Thread(() => SiteJob(preAUR));
+            Thread t3 = new Thread(() => SiteJob(preB0W));
+            Thread t4 = new Thread(() => SiteJob(preNMD));
+            Thread t5 = new Thread(() => SiteJob(preHOG));
+            Thread t6 = new Thread(() => SiteJob(preCH));
+            Thread t7 = new Thread(() => SiteJob(preGY));
+            Thread t8 = new Thread(() => SiteJob(preALC));
             if (ftp2 != null && ftp2.IsConnected && ftp2.State == Rebex.Net.FtpState.Ready)
             {
                 t.Start();
@@ -586,104 +593,160 @@ namespace MP3Tool
         /// </summary>
         private void preFEO()
         {
-            string cmd = "site pre ";
-            if (ftp2.IsConnected)
+            try
             {
-                AppendTextBox2((cmd + PreReleaseName) + "\r\n");
-                // A raw SITE command is sent, so exactly one reply is read right after it to keep
-                // the next command on this session in step.
-                ftp2.SendCommand(cmd + PreReleaseName + " mp3");
-                FtpResponse rs = ftp2.ReadResponse();
-                AppendTextBox2(rs.Raw);
-                // Returns to the site's home folder so that later path work on this session starts
-                // from a known directory.
-                ftp2.ChangeDirectory(FTP2HomeFolder);
+                string cmd = "site pre ";
+                if (ftp2.IsConnected)
+                {
+                    AppendTextBox2((cmd + PreReleaseName) + "\r\n");
+                    // A raw SITE command is sent, so exactly one reply is read right after it to keep
+                    // the next command on this session in step.
+                    ftp2.SendCommand(cmd + PreReleaseName + " mp3");
+                    FtpResponse rs = ftp2.ReadResponse();
+                    AppendTextBox2(rs.Raw);
+                    // Returns to the site's home folder so that later path work on this session starts
+                    // from a known directory.
+                    ftp2.ChangeDirectory(FTP2HomeFolder);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppendTextBox2(ex.Message + "\r\n");
             }
         }
         private void preAUR()
         {
-            string cmd = "site pre ";
-            if (ftp3.IsConnected)
+            try
             {
-                AppendTextBox3((cmd + PreReleaseName) + "\r\n");
-                // This site gets the uppercase section name "MP3"; the suffix differs from site to
-                // site and is passed to the server as typed.
-                ftp3.SendCommand(cmd + PreReleaseName + " MP3");
-                FtpResponse rs = ftp3.ReadResponse();
-                AppendTextBox3(rs.Raw);
-                ftp3.ChangeDirectory(FTP3HomeFolder);
+                string cmd = "site pre ";
+                if (ftp3.IsConnected)
+                {
+                    AppendTextBox3((cmd + PreReleaseName) + "\r\n");
+                    // This site gets the uppercase section name "MP3"; the suffix differs from site to
+                    // site and is passed to the server as typed.
+                    ftp3.SendCommand(cmd + PreReleaseName + " MP3");
+                    FtpResponse rs = ftp3.ReadResponse();
+                    AppendTextBox3(rs.Raw);
+                    ftp3.ChangeDirectory(FTP3HomeFolder);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppendTextBox3(ex.Message + "\r\n");
             }
         }
         public void preB0W()
         {
-            string cmd = "site pre ";
-            if (ftp4.IsConnected)
+            try
             {
-                AppendTextBox4((cmd + PreReleaseName) + "\r\n");
-                ftp4.SendCommand(cmd + PreReleaseName + " MP3");
-                FtpResponse rs = ftp4.ReadResponse();
-                AppendTextBox4(rs.Raw);
-                ftp4.ChangeDirectory(FTP4HomeFolder);
+                string cmd = "site pre ";
+                if (ftp4.IsConnected)
+                {
+                    AppendTextBox4((cmd + PreReleaseName) + "\r\n");
+                    ftp4.SendCommand(cmd + PreReleaseName + " MP3");
+                    FtpResponse rs = ftp4.ReadResponse();
+                    AppendTextBox4(rs.Raw);
+                    ftp4.ChangeDirectory(FTP4HomeFolder);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppendTextBox4(ex.Message + "\r\n");
             }
         }
         public void preNMD()
         {
-            string cmd = "site pre ";
-            if (ftp5.IsConnected)
+            try
             {
-                AppendTextBox5((cmd + PreReleaseName) + "\r\n");
-                ftp5.SendCommand(cmd + PreReleaseName + " mp3");
-                FtpResponse rs = ftp5.ReadResponse();
-                AppendTextBox5(rs.Raw);
-                ftp5.ChangeDirectory(FTP5HomeFolder);
+                string cmd = "site pre ";
+                if (ftp5.IsConnected)
+                {
+                    AppendTextBox5((cmd + PreReleaseName) + "\r\n");
+                    ftp5.SendCommand(cmd + PreReleaseName + " mp3");
+                    FtpResponse rs = ftp5.ReadResponse();
+                    AppendTextBox5(rs.Raw);
+                    ftp5.ChangeDirectory(FTP5HomeFolder);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppendTextBox5(ex.Message + "\r\n");
             }
         }
         public void preHOG()
         {
-            string cmd = "site pre ";
-            if (ftp6.IsConnected)
+            try
             {
-                AppendTextBox6((cmd + PreReleaseName) + "\r\n");
-                ftp6.SendCommand(cmd + PreReleaseName + " mp3");
-                FtpResponse rs = ftp6.ReadResponse();
-                AppendTextBox6(rs.Raw);
-                ftp6.ChangeDirectory(FTP6HomeFolder);
+                string cmd = "site pre ";
+                if (ftp6.IsConnected)
+                {
+                    AppendTextBox6((cmd + PreReleaseName) + "\r\n");
+                    ftp6.SendCommand(cmd + PreReleaseName + " mp3");
+                    FtpResponse rs = ftp6.ReadResponse();
+                    AppendTextBox6(rs.Raw);
+                    ftp6.ChangeDirectory(FTP6HomeFolder);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppendTextBox6(ex.Message + "\r\n");
             }
         }
         public void preCH()
         {
-            string cmd = "site pre ";
-            if (ftp7.IsConnected)
+            try
             {
-                AppendTextBox7((cmd + PreReleaseName) + "\r\n");
-                ftp7.SendCommand(cmd + PreReleaseName + " mp3");
-                FtpResponse rs = ftp7.ReadResponse();
-                AppendTextBox7(rs.Raw);
-                ftp7.ChangeDirectory(FTP7HomeFolder);
+                string cmd = "site pre ";
+                if (ftp7.IsConnected)
+                {
+                    AppendTextBox7((cmd + PreReleaseName) + "\r\n");
+                    ftp7.SendCommand(cmd + PreReleaseName + " mp3");
+                    FtpResponse rs = ftp7.ReadResponse();
+                    AppendTextBox7(rs.Raw);
+                    ftp7.ChangeDirectory(FTP7HomeFolder);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppendTextBox7(ex.Message + "\r\n");
             }
         }
         public void preGY()
         {
-            string cmd = "site pre ";
-            if (ftp8.IsConnected)
+            try
             {
-                AppendTextBox8((cmd + PreReleaseName) + "\r\n");
-                ftp8.SendCommand(cmd + PreReleaseName + " MP3");
-                FtpResponse rs = ftp8.ReadResponse();
-                AppendTextBox8(rs.Raw);
-                ftp8.ChangeDirectory(FTP8HomeFolder);
+                string cmd = "site pre ";
+                if (ftp8.IsConnected)
+                {
+                    AppendTextBox8((cmd + PreReleaseName) + "\r\n");
+                    ftp8.SendCommand(cmd + PreReleaseName + " MP3");
+                    FtpResponse rs = ftp8.ReadResponse();
+                    AppendTextBox8(rs.Raw);
+                    ftp8.ChangeDirectory(FTP8HomeFolder);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppendTextBox8(ex.Message + "\r\n");
             }
         }
         public void preALC()
         {
-            string cmd = "site pre ";
-            if (ftp9.IsConnected)
+            try
             {
-                AppendTextBox9((cmd + PreReleaseName) + "\r\n");
-                ftp9.SendCommand(cmd + PreReleaseName + " MP3");
-                FtpResponse rs = ftp9.ReadResponse();
-                AppendTextBox9(rs.Raw);
-                ftp9.ChangeDirectory(FTP9HomeFolder);
+                string cmd = "site pre ";
+                if (ftp9.IsConnected)
+                {
+                    AppendTextBox9((cmd + PreReleaseName) + "\r\n");
+                    ftp9.SendCommand(cmd + PreReleaseName + " MP3");
+                    FtpResponse rs = ftp9.ReadResponse();
+                    AppendTextBox9(rs.Raw);
+                    ftp9.ChangeDirectory(FTP9HomeFolder);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppendTextBox9(ex.Message + "\r\n");
             }
         }
 
@@ -743,12 +806,12 @@ namespace MP3Tool
             {
                 var now = DateTime.Now;
                 string mp3fullname = FTP2HomeFolder + ReleaseNameFolder + mp3fileName;
-                // When the MP3 is already on ftp2, or ftp2 is not connected, the copy is skipped
-                // and the else branch marks the site ready and still starts the onward copies.
+                // When the MP3 is already on ftp2, the copy is skipped and the else branch marks the
+                // site ready and still starts the onward copies; a disconnected ftp2 gets neither.
                 if (ftp2.IsConnected && !ftp2.FileExists(mp3fullname))
                 {
                     // timer1 is paused during the copy and switched on again at the end of the try
-                    // block; if an exception is thrown it stays off.
+                    // block, or in the catch when the copy fails.
                     timer1.Enabled = false;
                     labelFEO("FEO Status: FXP in Progress");
                     AppendTextBox1((string.Format("{0}", now.ToString("T", System.Globalization.CultureInfo.InvariantCulture) + " " + "230 FXP Started to FEO." + " " + "\r\n")));
@@ -792,38 +855,38 @@ namespace MP3Tool
                     // parallel.
                     if (ftp5.IsConnected == true)
                     {
-                        Thread T2_2 = new Thread(FXP2_2);
+                        Thread T2_2 = new Thread(() => SiteJob(FXP2_2));
                         T2_2.Start();
                     }
                     if (ftp6.IsConnected == true)
                     {
-                        Thread T2_1 = new Thread(FXP2_1);
+                        Thread T2_1 = new Thread(() => SiteJob(FXP2_1));
                         T2_1.Start();
                     }
                     if (ftp7.IsConnected == true)
                     {
-                        Thread T2_3 = new Thread(FXP2_3);
+                        Thread T2_3 = new Thread(() => SiteJob(FXP2_3));
                         T2_3.Start();
                     }
                 }
-                else
+                else if (ftp2.IsConnected)
                 {
                     var t = DateTime.Now;
                     this.AppendTextBox2((string.Format(t.ToString("T", System.Globalization.CultureInfo.InvariantCulture) + ' ' + "READY TO PRE" + "\r\n")));
                     ChangebackgroundColorTextBox2(Color.Lime);
                     if (ftp5.IsConnected == true)
                     {
-                        Thread T2_2 = new Thread(FXP2_2);
+                        Thread T2_2 = new Thread(() => SiteJob(FXP2_2));
                         T2_2.Start();
                     }
                     if (ftp6.IsConnected == true)
                     {
-                        Thread T2_1 = new Thread(FXP2_1);
+                        Thread T2_1 = new Thread(() => SiteJob(FXP2_1));
                         T2_1.Start();
                     }
                     if (ftp7.IsConnected == true)
                     {
-                        Thread T2_3 = new Thread(FXP2_3);
+                        Thread T2_3 = new Thread(() => SiteJob(FXP2_3));
                         T2_3.Start();
                     }
                 }
@@ -833,6 +896,7 @@ namespace MP3Tool
             {
                 var now = DateTime.Now;
                 this.AppendTextBox2((string.Format("{0}", now.ToString("T", System.Globalization.CultureInfo.InvariantCulture) + " " + "Error FEO" + " " + "\r\n")));
+                timer1.Enabled = true;
                 // Any failure in the copy chain is reported on the FEO box and shown as a message;
                 // no onward threads are started after the point where it failed.
                 ShowMessage(ex);

@@ -13,31 +13,37 @@ namespace MP3Tool
         /// </summary>
         private void DeleteReleaseFTP5()
         {
-            if (ftp5.IsConnected && !ftp5.DirectoryExists(FTP5HomeFolder + PreReleaseName))
+            try
             {
-                AppendTextBox5(string.Format("Direcotry {0} Not Exists.\r\n", PreReleaseName));
-                ChangebackgroundColorTextBox5(Color.WhiteSmoke);
-            }
-
-            if (ftp5.IsConnected && ftp5.DirectoryExists(FTP5HomeFolder + PreReleaseName))
-            {
-                // Relative to the current directory, so this assumes the session sits in
-                // FTP5HomeFolder; the existence check uses the absolute path.
-                ftp5.ChangeDirectory(PreReleaseName);
-                var Fl = ftp5.GetList();
-                for (var i = 0; i < Fl.Count; i++)
+                if (ftp5.IsConnected && !ftp5.DirectoryExists(FTP5HomeFolder + PreReleaseName))
                 {
-                    if (Fl[i].IsFile) { ftp5.DeleteFile(Fl[i].Name); }
+                    AppendTextBox5(string.Format("Direcotry {0} Not Exists.\r\n", PreReleaseName));
+                    ChangebackgroundColorTextBox5(Color.WhiteSmoke);
                 }
 
-                // Return home before deleting, since the recursive delete names the folder
-                // relatively.
-                ftp5.ChangeDirectory(FTP5HomeFolder);
-                ftp5.Delete(PreReleaseName, TraversalMode.Recursive);
-                AppendTextBox5(string.Format("Direcotry {0} Deleted.\r\n", PreReleaseName));
-                ChangebackgroundColorTextBox5(Color.WhiteSmoke);
-            }
+                if (ftp5.IsConnected && ftp5.DirectoryExists(FTP5HomeFolder + PreReleaseName))
+                {
+                    // Relative to the current directory, so this assumes the session sits in
+                    // FTP5HomeFolder; the existence check uses the absolute path.
+                    ftp5.ChangeDirectory(PreReleaseName);
+                    var Fl = ftp5.GetList();
+                    for (var i = 0; i < Fl.Count; i++)
+                    {
+                        if (Fl[i].IsFile) { ftp5.DeleteFile(Fl[i].Name); }
+                    }
 
+                    // Return home before deleting, since the recursive delete names the folder
+                    // relatively.
+                    ftp5.ChangeDirectory(FTP5HomeFolder);
+                    ftp5.Delete(PreReleaseName, TraversalMode.Recursive);
+                    AppendTextBox5(string.Format("Direcotry {0} Deleted.\r\n", PreReleaseName));
+                    ChangebackgroundColorTextBox5(Color.WhiteSmoke);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppendTextBox5(string.Format("Direcotry {0} Not Deleted: {1}\r\n", PreReleaseName, ex.Message));
+            }
         }
     }
 }

@@ -44,11 +44,13 @@ namespace MP3Tool
 					ftp1_1.Disconnect();
 					ftp3.Disconnect();
 					AppendTextBox3(string.Format("{0}", stoptime.ToString("T", CultureInfo.InvariantCulture) + " Reconnecting to AUR.\r\n"));
-					// The reconnect runs on its own thread, and the loop retries at once without
-					// waiting for it, so several reconnect threads can be started while ftp3 is
-					// still down.
+					// The reconnect runs on its own thread, and the loop waits for it before it
+					// retries, so one reconnect runs at a time; the source session is connected
+					// again as well.
 					Thread tftp3 = new Thread(FTP3);
 					tftp3.Start();
+					tftp3.Join();
+					FTP1_1();
 					// Retries forever: there is no attempt limit, so a site that never accepts the
 					// folder check keeps this thread looping.
 					continue;
@@ -59,8 +61,7 @@ namespace MP3Tool
 			//initiate FXP to a file again if it doesn't exist
 			DateTime forwardtime = DateTime.Now;
 			string mp3fileBase = FTP3HomeFolder + ReleaseNameFolder + mp3fileName;
-			// If ftp3 is disconnected here, the condition is false and the else branch still marks
-			// the site ready without copying anything.
+			// If ftp3 is disconnected here, neither branch runs, so the site is not marked ready.
 			if (ftp3.IsConnected && !ftp3.FileExists(mp3fileBase))
 			{
 				AppendTextBox1(string.Format("{0}", forwardtime.ToString("T", CultureInfo.InvariantCulture) + " 230 FXP Started to AUR. \r\n"));
@@ -76,7 +77,7 @@ namespace MP3Tool
 				AppendTextBox3(string.Format("{0}", ClosingTime.ToString("T", CultureInfo.InvariantCulture) + " READY TO PRE\r\n"));
 				ChangebackgroundColorTextBox3(Color.Lime);
 			}
-			else
+			else if (ftp3.IsConnected)
 			{
 				DateTime closingtime = DateTime.Now;
 				AppendTextBox3(string.Format("{0}", closingtime.ToString("T", CultureInfo.InvariantCulture) + " READY TO PRE\r\n"));
@@ -124,7 +125,7 @@ namespace MP3Tool
 				DateTime starttime = DateTime.Now;
 				string mp3fileBase = FTP8HomeFolder + ReleaseNameFolder + mp3fileName;
 				// The site counts as already done when the mp3 is present; the sfv and nfo are not
-				// checked.
+				// checked. A disconnected site is neither copied nor marked ready.
 				if (ftp8.IsConnected && !ftp8.FileExists(mp3fileBase))
 				{
 
@@ -152,7 +153,7 @@ namespace MP3Tool
 					labelGY("GY Status: FXP Done");
 					ChangebackgroundColorTextBox8(Color.Lime);
 				}
-				else
+				else if (ftp8.IsConnected)
 				{
 					DateTime closingtime = DateTime.Now;
 					AppendTextBox8(string.Format("{0}", closingtime.ToString("T", CultureInfo.InvariantCulture) + " READY TO PRE\r\n"));
@@ -196,7 +197,7 @@ namespace MP3Tool
 					labelB0W("B0W Status: FXP Done");
 					ChangebackgroundColorTextBox4(Color.Lime);
 				}
-				else
+				else if (ftp4.IsConnected)
 				{
 					DateTime closingtime = DateTime.Now;
 					AppendTextBox4(string.Format("{0}", closingtime.ToString("T", CultureInfo.InvariantCulture) + " READY TO PRE\r\n"));
@@ -503,10 +504,10 @@ namespace MP3Tool
 
 			// Threads are created for every site, but only those ticked in the checklist are
 			// started; checklist indexes 2, 0, 6 and 1 map to FXP1_4, FXP1, FXP1_3 and FXP1_1.
-			Thread t7 = new Thread(FXP1_3);
-			Thread t3 = new Thread(FXP1);
-			Thread t4 = new Thread(FXP1_1);
-			Thread t5 = new Thread(FXP1_4);
+			Thread t7 = new Thread(() => SiteJob(FXP1_3));
+			Thread t3 = new Thread(() => SiteJob(FXP1));
+			Thread t4 = new Thread(() => SiteJob(FXP1_1));
+			Thread t5 = new Thread(() => SiteJob(FXP1_4));
 			// All started threads run at the same time and are not joined, so this method returns
 			// while the copies are still running.
 			if (chklSites.GetItemChecked(2)) t5.Start();

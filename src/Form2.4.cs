@@ -53,10 +53,10 @@ namespace MP3Tool
 				// Thread names do not follow checklist order. Item 2 starts FXP1_4, item 0 starts
 				// FXP1, item 6 starts FXP1_3 and item 1 starts FXP1_1. Keep this mapping when
 				// adding or reordering sites.
-				Thread thrdFTP2PRE = new Thread(FXP1_3);
-			Thread thrdFTP3PRE = new Thread(FXP1);
-			Thread thrdFTP4PRE = new Thread(FXP1_1);
-            Thread thrdFTP5PRE = new Thread(FXP1_4);
+				Thread thrdFTP2PRE = new Thread(() => SiteJob(FXP1_3));
+			Thread thrdFTP3PRE = new Thread(() => SiteJob(FXP1));
+			Thread thrdFTP4PRE = new Thread(() => SiteJob(FXP1_1));
+            Thread thrdFTP5PRE = new Thread(() => SiteJob(FXP1_4));
 
 			// A thread is created for every entry but started only when its site is checked. An
 			// unstarted Thread object is simply dropped.
@@ -164,6 +164,16 @@ namespace MP3Tool
             CheckColor();
         }
 
+		/// <summary>
+		/// Runs one delete, pre or transfer job on its thread, counted in siteJobs meanwhile.
+		/// </summary>
+		private void SiteJob(ThreadStart job)
+		{
+			Interlocked.Increment(ref siteJobs);
+			try { job(); }
+			finally { Interlocked.Decrement(ref siteJobs); }
+		}
+
 		private void timer3_Tick(object sender, EventArgs e)
 		{
 			SendKeepAliveCWD();
@@ -180,6 +190,9 @@ namespace MP3Tool
 		/// </summary>
 		private void SendKeepAliveCWD()
 		{
+			// A delete, pre or transfer thread works through several commands on its session, so
+			// the keep-alive stays out until none is running.
+			if (siteJobs > 0) return;
 			try
 			{
 				// IsConnected is read before the null test, so the null test never guards the
@@ -747,15 +760,21 @@ namespace MP3Tool
 		/// </summary>
 		private void btnFXP_Click(object sender, System.EventArgs e)
 		{			
+			// With no release name the home folder itself would be the target.
+			if(PreReleaseName == "")
+			{
+				MessageBox.Show("Release is not Selected");
+				return;
+			}
 
-			Thread thrdFTP2Delete = new Thread(DeleteReleaseFTP2);
-			Thread thrdFTP3Delete = new Thread(DeleteReleaseFTP3);
-			Thread thrdFTP4Delete = new Thread(DeleteReleaseFTP4);
-			Thread thrdFTP5Delete = new Thread(DeleteReleaseFTP5);
-			Thread thrdFTP6Delete = new Thread(DeleteReleaseFTP6);
-			Thread thrdFTP7Delete = new Thread(DeleteReleaseFTP7);
-			Thread thrdFTP8Delete = new Thread(DeleteReleaseFTP8);
-            Thread thrdFTP9Delete = new Thread(DeleteReleaseFTP9);
+			Thread thrdFTP2Delete = new Thread(() => SiteJob(DeleteReleaseFTP2));
+			Thread thrdFTP3Delete = new Thread(() => SiteJob(DeleteReleaseFTP3));
+			Thread thrdFTP4Delete = new Thread(() => SiteJob(DeleteReleaseFTP4));
+			Thread thrdFTP5Delete = new Thread(() => SiteJob(DeleteReleaseFTP5));
+			Thread thrdFTP6Delete = new Thread(() => SiteJob(DeleteReleaseFTP6));
+			Thread thrdFTP7Delete = new Thread(() => SiteJob(DeleteReleaseFTP7));
+			Thread thrdFTP8Delete = new Thread(() => SiteJob(DeleteReleaseFTP8));
+            Thread thrdFTP9Delete = new Thread(() => SiteJob(DeleteReleaseFTP9));
 
 
             if (chklSites.GetItemChecked(0) && ftp2.IsConnected)
@@ -782,37 +801,43 @@ namespace MP3Tool
 		/// </summary>
 		private void DeleteReleaseFTP2() // DELETE BAD RELEASE
 		{
-			
-			// The existence test joins home and name with no separator, so the home folder must
-			// end with "/".
-			if(ftp2.IsConnected && ftp2.DirectoryExists(FTP2HomeFolder + PreReleaseName) == false)
+			try
 			{
-				AppendTextBox2 (string.Format("Direcotry {0} Not Exists.\r\n", PreReleaseName));
-				ChangebackgroundColorTextBox2(Color.WhiteSmoke);
+				// The existence test joins home and name with no separator, so the home folder must
+				// end with "/".
+				if(ftp2.IsConnected && ftp2.DirectoryExists(FTP2HomeFolder + PreReleaseName) == false)
+				{
+					AppendTextBox2 (string.Format("Direcotry {0} Not Exists.\r\n", PreReleaseName));
+					ChangebackgroundColorTextBox2(Color.WhiteSmoke);
+				}
+				if (ftp2.IsConnected && ftp2.DirectoryExists(FTP2HomeFolder + PreReleaseName))
+				{
+					// This directory change is relative, so it relies on the session already being in
+					// the home folder.
+					ftp2.ChangeDirectory(PreReleaseName);
+					FtpList fileList = ftp2.GetList();
+
+					// Only plain files are removed in this loop. Subdirectories are left for the
+					// recursive delete below.
+					for (int i = 0; i < fileList.Count; i++)
+						if (fileList[i].IsFile)
+						{
+							ftp2.DeleteFile(fileList[i].Name);
+						}
+					// The session goes back to the home folder first, because a directory cannot be
+					// removed while it is the current one. This also leaves the session where later
+					// relative paths expect it.
+					ftp2.ChangeDirectory(FTP2HomeFolder);
+					ftp2.Delete(PreReleaseName, TraversalMode.Recursive);
+					AppendTextBox2(string.Format("Direcotry {0} Deleted.\r\n", PreReleaseName));
+					ChangebackgroundColorTextBox2(Color.WhiteSmoke);
+
+				}
 			}
-            if (ftp2.IsConnected && ftp2.DirectoryExists(FTP2HomeFolder + PreReleaseName))
-            {
-                // This directory change is relative, so it relies on the session already being in
-                // the home folder.
-                ftp2.ChangeDirectory(PreReleaseName);
-                FtpList fileList = ftp2.GetList();
-
-                // Only plain files are removed in this loop. Subdirectories are left for the
-                // recursive delete below.
-                for (int i = 0; i < fileList.Count; i++)
-                    if (fileList[i].IsFile)
-                    {
-                        ftp2.DeleteFile(fileList[i].Name);
-                    }
-                // The session goes back to the home folder first, because a directory cannot be
-                // removed while it is the current one. This also leaves the session where later
-                // relative paths expect it.
-                ftp2.ChangeDirectory(FTP2HomeFolder);
-                ftp2.Delete(PreReleaseName, TraversalMode.Recursive);
-                AppendTextBox2(string.Format("Direcotry {0} Deleted.\r\n", PreReleaseName));
-                ChangebackgroundColorTextBox2(Color.WhiteSmoke);
-
-            }
+			catch (System.Exception ex)
+			{
+				AppendTextBox2(string.Format("Direcotry {0} Not Deleted: {1}\r\n", PreReleaseName, ex.Message));
+			}
         }
 	}
 }

@@ -26,7 +26,7 @@ namespace MP3Tool
             {
                 try
                 {
-                    ftp1.Connect(FTP1IP, FTP1Port, SslMode.Implicit);
+                    if (!ftp1.IsConnected) ftp1.Connect(FTP1IP, FTP1Port, SslMode.Implicit);
                     AppendTextBox1(string.Format("{0}", d.ToString("T", CultureInfo.InvariantCulture) + " Connected to DUMP.\r\n"));
                     if (!ftp1.IsAuthenticated)
                         ftp1.Login(FTP1User, FTP1Pass);
@@ -64,7 +64,7 @@ namespace MP3Tool
             {
                 try
                 {
-                    ftp0.Connect(FTP1IP, FTP1Port, SslMode.Implicit);
+                    if (!ftp0.IsConnected) ftp0.Connect(FTP1IP, FTP1Port, SslMode.Implicit);
                     if (!ftp0.IsAuthenticated)
                         ftp0.Login(FTP1User, FTP1Pass);
                     ftp0.SecureTransfers = true;
@@ -90,6 +90,7 @@ namespace MP3Tool
             Ftp session = new Ftp();
             session = ftp4;
             session.LogWriter = new FileLogWriter(@"C:\1\B0W.txt", LogLevel.Error);
+            session.TransferProgressChanged -= ftp_TransferProgressChanged4;
             session.TransferProgressChanged += ftp_TransferProgressChanged4;
             session.Timeout = 10000;
 
@@ -99,7 +100,7 @@ namespace MP3Tool
             {
                 try
                 {
-                    session.Connect(FTP4IP, FTP4Port, SslMode.Explicit);
+                    if (!session.IsConnected) session.Connect(FTP4IP, FTP4Port, SslMode.Explicit);
                     AppendTextBox4(string.Format("{0}", d.ToString("T", CultureInfo.InvariantCulture) + " Connected to B0W.\r\n"));
                     AppendTextBox4(string.Format("{0}", d.ToString("T", CultureInfo.InvariantCulture) + " 234 AUTH SSL successful.\r\n"));
 
@@ -147,6 +148,7 @@ namespace MP3Tool
             Ftp session = new Ftp();
             session = ftp5;
             session.LogWriter = new FileLogWriter(@"C:\1\NMD.txt", LogLevel.Error);
+            session.TransferProgressChanged -= ftp_TransferProgressChanged5;
             session.TransferProgressChanged += ftp_TransferProgressChanged5;
             session.Timeout = 10000;
 
@@ -156,7 +158,7 @@ namespace MP3Tool
             {
                 try
                 {
-                    session.Connect(FTP5IP, FTP5Port, SslMode.Explicit);
+                    if (!session.IsConnected) session.Connect(FTP5IP, FTP5Port, SslMode.Explicit);
                     AppendTextBox5(string.Format("{0}", d.ToString("T", CultureInfo.InvariantCulture) + " Connected to NMD.\r\n"));
                     AppendTextBox5(string.Format("{0}", d.ToString("T", CultureInfo.InvariantCulture) + " 234 AUTH SSL successful.\r\n"));
 
@@ -204,6 +206,7 @@ namespace MP3Tool
             Ftp session = new Ftp();
             session = ftp6;
             session.LogWriter = new FileLogWriter(@"C:\1\HOG.txt", LogLevel.Error);
+            session.TransferProgressChanged -= ftp_TransferProgressChanged6;
             session.TransferProgressChanged += ftp_TransferProgressChanged6;
             session.Timeout = 10000;
 
@@ -213,7 +216,7 @@ namespace MP3Tool
             {
                 try
                 {
-                    session.Connect(FTP6IP, FTP6Port, SslMode.Explicit);
+                    if (!session.IsConnected) session.Connect(FTP6IP, FTP6Port, SslMode.Explicit);
                     AppendTextBox6(string.Format("{0}", d.ToString("T", CultureInfo.InvariantCulture) + " Connected to HOG.\r\n"));
                     AppendTextBox6(string.Format("{0}", d.ToString("T", CultureInfo.InvariantCulture) + " 234 AUTH SSL successful.\r\n"));
 
@@ -261,6 +264,7 @@ namespace MP3Tool
             Ftp session = new Ftp();
             session = ftp7;
             session.LogWriter = new FileLogWriter(@"C:\1\CH.txt", LogLevel.Error);
+            session.TransferProgressChanged -= ftp_TransferProgressChanged7;
             session.TransferProgressChanged += ftp_TransferProgressChanged7;
             session.Timeout = 10000;
 
@@ -270,7 +274,7 @@ namespace MP3Tool
             {
                 try
                 {
-                    session.Connect(FTP7IP, FTP7Port, SslMode.Explicit);
+                    if (!session.IsConnected) session.Connect(FTP7IP, FTP7Port, SslMode.Explicit);
                     AppendTextBox7(string.Format("{0}", d.ToString("T", CultureInfo.InvariantCulture) + " Connected to CH.\r\n"));
                     AppendTextBox7(string.Format("{0}", d.ToString("T", CultureInfo.InvariantCulture) + " 234 AUTH SSL successful.\r\n"));
 
@@ -318,6 +322,7 @@ namespace MP3Tool
             Ftp session = new Ftp();
             session = ftp8;
             session.LogWriter = new FileLogWriter(@"C:\1\GY.txt", LogLevel.Error);
+            session.TransferProgressChanged -= ftp_TransferProgressChanged8;
             session.TransferProgressChanged += ftp_TransferProgressChanged8;
             session.Timeout = 10000;
 
@@ -327,7 +332,7 @@ namespace MP3Tool
             {
                 try
                 {
-                    session.Connect(FTP8IP, FTP8Port, SslMode.Explicit);
+                    if (!session.IsConnected) session.Connect(FTP8IP, FTP8Port, SslMode.Explicit);
                     AppendTextBox8(string.Format("{0}", d.ToString("T", CultureInfo.InvariantCulture) + " Connected to GY.\r\n"));
                     AppendTextBox8(string.Format("{0}", d.ToString("T", CultureInfo.InvariantCulture) + " 234 AUTH SSL successful.\r\n"));
 
@@ -375,6 +380,7 @@ namespace MP3Tool
             Ftp session = new Ftp();
             session = ftp9;
             session.LogWriter = new FileLogWriter(@"C:\1\ALC.txt", LogLevel.Error);
+            session.TransferProgressChanged -= ftp_TransferProgressChanged9;
             session.TransferProgressChanged += ftp_TransferProgressChanged9;
             session.Timeout = 10000;
 
@@ -384,7 +390,7 @@ namespace MP3Tool
             {
                 try
                 {
-                    session.Connect(FTP9IP, FTP9Port, SslMode.Explicit);
+                    if (!session.IsConnected) session.Connect(FTP9IP, FTP9Port, SslMode.Explicit);
                     AppendTextBox9(string.Format("{0}", d.ToString("T", CultureInfo.InvariantCulture) + " Connected to ALC.\r\n"));
                     AppendTextBox9(string.Format("{0}", d.ToString("T", CultureInfo.InvariantCulture) + " 234 AUTH SSL successful.\r\n"));
 
@@ -433,13 +439,14 @@ namespace MP3Tool
             Ftp session = new Ftp();
             session = ftp6_1;
             session.LogWriter = new FileLogWriter(@"C:\1\HOG-PRE1.txt", LogLevel.Error);
+            session.TransferProgressChanged -= ftp_TransferProgressChanged6_1;
             session.TransferProgressChanged += ftp_TransferProgressChanged6_1;
             session.Timeout = 10000;
             while (retryCount <= retryCountLimit)
             {
                 try
                 {
-                    session.Connect(FTP6IP, FTP6Port, SslMode.Explicit);
+                    if (!session.IsConnected) session.Connect(FTP6IP, FTP6Port, SslMode.Explicit);
                     if (!session.IsAuthenticated) session.Login(FTP6User, FTP6Pass);
                     session.ChangeDirectoryAsync(FTP6HomeFolder, null);
                 }

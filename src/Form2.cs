@@ -53,6 +53,8 @@ namespace MP3Tool
 
         string ReleaseNameFolder = "";
         string PreReleaseName = "";
+        // Delete, pre and transfer threads still running; the keep-alive skips its tick meanwhile.
+        int siteJobs = 0;
        
         string mp3fileName = "";
         string sfvFileName = "";
@@ -499,7 +501,7 @@ namespace MP3Tool
                 try
                 {
                     
-                    ftp2.Connect(FTP2IP, FTP2Port, SslMode.Explicit);
+                    if (!ftp2.IsConnected) ftp2.Connect(FTP2IP, FTP2Port, SslMode.Explicit);
                     // These success lines carry the time stamp d, which was taken before
                     // connecting. They therefore show the start time, not the moment each step
                     // finished.
@@ -568,13 +570,14 @@ namespace MP3Tool
             // on the form.
             session = ftp2_1;
             session.LogWriter = new FileLogWriter(@"C:\1\FEO-PRE1.txt", LogLevel.Error);
+            session.TransferProgressChanged -= ftp_TransferProgressChanged2_1;
             session.TransferProgressChanged += ftp_TransferProgressChanged2_1;
             session.Timeout = 10000;
             while (retryCount <= retryCountLimit) //Execute loop until max retries is reached
             {
                 try
                 {
-                    session.Connect(FTP2_1IP, FTP2_1Port, SslMode.Explicit);
+                    if (!session.IsConnected) session.Connect(FTP2_1IP, FTP2_1Port, SslMode.Explicit);
                     if (!session.IsAuthenticated) session.Login(FTP2_1User, FTP2_1Pass);
                     // The directory change is started asynchronously and not waited for. If it
                     // fails, the catch below does not see it and no retry is used. A successful
@@ -583,6 +586,9 @@ namespace MP3Tool
                 }
                 catch (Exception ex)
                 {
+                    // The last failed attempt is logged, as for the FEO session itself.
+                    if (retryCount == retryCountLimit)
+                        AppendTextBox2(string.Format("{0}", DateTime.Now.ToString("T", CultureInfo.InvariantCulture) + " FEO-PRE1 Offline: " + ex.Message + "\r\n"));
                     retryCount++;
                     continue;
                 }
@@ -612,13 +618,14 @@ namespace MP3Tool
             Ftp session = new Ftp();
             session = ftp2_2;
             session.LogWriter = new FileLogWriter(@"C:\1\FEO-PRE2.txt", LogLevel.Error);
+            session.TransferProgressChanged -= ftp_TransferProgressChanged2_2;
             session.TransferProgressChanged += ftp_TransferProgressChanged2_2;
             session.Timeout = 10000;
             while (retryCount <= retryCountLimit) //Execute loop until max retries is reached
             {
                 try
                 {
-                    session.Connect(FTP2_1IP, FTP2_1Port, SslMode.Explicit);
+                    if (!session.IsConnected) session.Connect(FTP2_1IP, FTP2_1Port, SslMode.Explicit);
                     if (!session.IsAuthenticated) session.Login(FTP2_1User, FTP2_1Pass);
                     // This starts without waiting. A failure of the directory change does not
                     // trigger a retry.
@@ -626,6 +633,9 @@ namespace MP3Tool
                 }
                 catch (Exception ex)
                 {
+                    // The last failed attempt is logged, as for the FEO session itself.
+                    if (retryCount == retryCountLimit)
+                        AppendTextBox2(string.Format("{0}", DateTime.Now.ToString("T", CultureInfo.InvariantCulture) + " FEO-PRE2 Offline: " + ex.Message + "\r\n"));
                     retryCount++;
                     continue;
                 }
@@ -658,19 +668,23 @@ namespace MP3Tool
             Ftp session = new Ftp();
             session = ftp2_3;
             session.LogWriter = new FileLogWriter(@"C:\1\FEO-PRE3.txt", LogLevel.Error);
+            session.TransferProgressChanged -= ftp_TransferProgressChanged2_3;
             session.TransferProgressChanged += ftp_TransferProgressChanged2_3;
             session.Timeout = 10000;
             while (retryCount <= retryCountLimit) //Execute loop until max retries is reached
             {
                 try
                 {
-                    session.Connect(FTP2_1IP, FTP2_1Port, SslMode.Explicit);
+                    if (!session.IsConnected) session.Connect(FTP2_1IP, FTP2_1Port, SslMode.Explicit);
                     if (!session.IsAuthenticated) session.Login(FTP2_1User, FTP2_1Pass);
                     // As in the other extra sessions, this directory change is not waited for.
                     session.ChangeDirectoryAsync(FTP2HomeFolder, null);
                 }
                 catch (Exception ex)
                 {
+                    // The last failed attempt is logged, as for the FEO session itself.
+                    if (retryCount == retryCountLimit)
+                        AppendTextBox2(string.Format("{0}", DateTime.Now.ToString("T", CultureInfo.InvariantCulture) + " FEO-PRE3 Offline: " + ex.Message + "\r\n"));
                     retryCount++;
                     continue;
                 }
@@ -703,6 +717,7 @@ namespace MP3Tool
             Ftp session = new Ftp();
             session = ftp3;
             session.LogWriter = new FileLogWriter(@"C:\1\AUR.txt", LogLevel.Error);
+            session.TransferProgressChanged -= ftp_TransferProgressChanged3;
             session.TransferProgressChanged += ftp_TransferProgressChanged3;
             session.Timeout = 10000;
 
@@ -714,7 +729,7 @@ namespace MP3Tool
                 {
                     // Explicit SSL mode connects on the plain port and then upgrades with AUTH,
                     // which is why the next lines report 234 AUTH.
-                    session.Connect(FTP3IP, FTP3Port, SslMode.Explicit);
+                    if (!session.IsConnected) session.Connect(FTP3IP, FTP3Port, SslMode.Explicit);
                     AppendTextBox3(string.Format("{0}", d.ToString("T", CultureInfo.InvariantCulture) + " Connected to AUR.\r\n"));
                     AppendTextBox3(string.Format("{0}", d.ToString("T", CultureInfo.InvariantCulture) + " 234 AUTH SSL successful.\r\n"));
 

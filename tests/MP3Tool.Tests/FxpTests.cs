@@ -142,6 +142,31 @@ namespace MP3Tool.Tests
             Close();
         }
 
+        [Fact]
+        public void DroppedSitesAreNotMarkedReadyAndAurReconnects()
+        {
+            string name = UploadRelease("Dropped Sites");
+            OpenFxp();
+            foreach (var session in new[] { "ftp2", "ftp3", "ftp4", "ftp8" })
+                Field<Rebex.Net.Ftp>(fxp, session).Disconnect();
+            RunFxpAndWait(3);
+            Assert.Equal(File.ReadAllBytes(SiteFile("dump", name, "01-", ".mp3")), File.ReadAllBytes(SiteFile("AUR", name, "01-", ".mp3")));
+            foreach (int n in new[] { 2, 4, 8 })
+                Assert.DoesNotContain("READY TO PRE", Box(fxp, n));
+            Assert.False(Directory.Exists(Path.Combine(FtpRoot, "nmd", name)));
+            Close();
+        }
+
+        [Fact]
+        public void RunFxpWithNoFxpWindowOpensIt()
+        {
+            main = OpenMain();
+            Click(main, "btnRunFXP_Click");
+            fxp = Field<Form2>(main, "FXP");
+            WaitFor(() => Connected(fxp));
+            Close();
+        }
+
         private void RunFxpAndWait(params int[] boxes)
         {
             Click(main, "btnRunFXP_Click");
@@ -178,9 +203,17 @@ namespace MP3Tool.Tests
             Form1.sendtext = "Pre_Now-Release-2026-PRILETEC";
             Click(fxp, "timer4_Tick");
             Click(fxp, "btnCheck_Click");
-            Click(fxp, "btnPRE_Click");
-            WaitFor(() => Enumerable.Range(2, 8).All(n => Box(fxp, n).Contains("not understood")));
-            Assert.Contains("site pre Pre_Now-Release-2026-PRILETEC\r\n", Box(fxp, 5));
+            // ALC's home folder is gone, so its session cannot return there after the pre.
+            string alc = Path.Combine(FtpRoot, "alc");
+            Directory.Move(alc, alc + ".gone");
+            try
+            {
+                Click(fxp, "btnPRE_Click");
+                WaitFor(() => Enumerable.Range(2, 8).All(n => Box(fxp, n).Contains("not understood")));
+                Assert.Contains("site pre Pre_Now-Release-2026-PRILETEC\r\n", Box(fxp, 5));
+                WaitFor(() => Box(fxp, 9).Contains("550"));
+            }
+            finally { Directory.Move(alc + ".gone", alc); }
             Close();
         }
 
@@ -207,6 +240,11 @@ namespace MP3Tool.Tests
             Click(fxp, "timer4_Tick");
             Click(fxp, "btnCheck_Click");
             Assert.Contains("Release is not Selected", Messages);
+            // Delete with no release name touches no site.
+            Click(fxp, "btnFXP_Click");
+            Assert.Equal(2, Messages.Count(m => m == "Release is not Selected"));
+            Thread.Sleep(500);
+            Assert.All(Sites, site => Assert.True(File.Exists(SiteFile(site, name, "01-", ".mp3"))));
             Close();
         }
 
@@ -220,6 +258,17 @@ namespace MP3Tool.Tests
             Click(fxp, "btnFXP_Click");
             WaitFor(() => Sites.All(site => !Directory.Exists(Path.Combine(FtpRoot, site.ToLower(), name))));
             WaitFor(() => Enumerable.Range(2, 8).All(n => Box(fxp, n).Contains("Direcotry " + name + " Deleted.")));
+            // A file the site refuses to delete is reported in that site's box.
+            string locked = Path.Combine(FtpRoot, "ch", name, "locked");
+            Directory.CreateDirectory(locked);
+            File.WriteAllText(Path.Combine(locked, "file"), "x");
+            try
+            {
+                Click(fxp, "btnFXP_Click");
+                WaitFor(() => Box(fxp, 7).Contains("Direcotry " + name + " Not Deleted: 550"));
+                WaitFor(() => Box(fxp, 2).Contains("Direcotry " + name + " Not Exists."));
+            }
+            finally { Directory.Delete(Path.Combine(FtpRoot, "ch", name), true); }
             Close();
         }
 
