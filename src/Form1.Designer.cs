@@ -109,9 +109,9 @@ namespace MP3Tool
             this.btnRunFXP = new System.Windows.Forms.Button();
             this.btnKillFXP = new System.Windows.Forms.Button();
             this.lstMP3s = new System.Windows.Forms.ListBox();
-            this.button2 = new System.Windows.Forms.Button();
+            this.btnCheckCRC = new System.Windows.Forms.Button();
             this.btnSelectFolder = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnRenameFolder = new System.Windows.Forms.Button();
             this.btnPlay = new System.Windows.Forms.Button();
             this.btnWriteTag = new System.Windows.Forms.Button();
             this.chkSplit = new System.Windows.Forms.CheckBox();
@@ -1017,16 +1017,16 @@ namespace MP3Tool
             this.lstMP3s.Click += new System.EventHandler(this.lstMP3s_Click);
             this.lstMP3s.SelectedIndexChanged += new System.EventHandler(this.lstMP3s_SelectedIndexChanged);
             // 
-            // button2
+            // btnCheckCRC
             // 
-            this.button2.Location = new System.Drawing.Point(815, 625);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(75, 23);
-            this.button2.TabIndex = 15;
-            this.button2.Text = "button2";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Visible = false;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.btnCheckCRC.Location = new System.Drawing.Point(815, 625);
+            this.btnCheckCRC.Name = "btnCheckCRC";
+            this.btnCheckCRC.Size = new System.Drawing.Size(75, 23);
+            this.btnCheckCRC.TabIndex = 15;
+            this.btnCheckCRC.Text = "button2";
+            this.btnCheckCRC.UseVisualStyleBackColor = true;
+            this.btnCheckCRC.Visible = false;
+            this.btnCheckCRC.Click += new System.EventHandler(this.btnCheckCRC_Click);
             // 
             // btnSelectFolder
             // 
@@ -1040,16 +1040,16 @@ namespace MP3Tool
             this.btnSelectFolder.UseVisualStyleBackColor = true;
             this.btnSelectFolder.Click += new System.EventHandler(this.btnSelectFolder_Click);
             // 
-            // button1
+            // btnRenameFolder
             // 
-            this.button1.Location = new System.Drawing.Point(734, 625);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 17;
-            this.button1.Text = "button1";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Visible = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnRenameFolder.Location = new System.Drawing.Point(734, 625);
+            this.btnRenameFolder.Name = "btnRenameFolder";
+            this.btnRenameFolder.Size = new System.Drawing.Size(75, 23);
+            this.btnRenameFolder.TabIndex = 17;
+            this.btnRenameFolder.Text = "button1";
+            this.btnRenameFolder.UseVisualStyleBackColor = true;
+            this.btnRenameFolder.Visible = false;
+            this.btnRenameFolder.Click += new System.EventHandler(this.btnRenameFolder_Click);
             // 
             // btnPlay
             // 
@@ -1135,9 +1135,9 @@ namespace MP3Tool
             this.Controls.Add(this.chkSplit);
             this.Controls.Add(this.btnWriteTag);
             this.Controls.Add(this.btnPlay);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnRenameFolder);
             this.Controls.Add(this.btnSelectFolder);
-            this.Controls.Add(this.button2);
+            this.Controls.Add(this.btnCheckCRC);
             this.Controls.Add(this.lstMP3s);
             this.Controls.Add(this.btnKillFXP);
             this.Controls.Add(this.btnRunFXP);
@@ -1232,7 +1232,7 @@ namespace MP3Tool
         private System.Windows.Forms.TextBox grp2txtNotes;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
         private System.Windows.Forms.ToolStripProgressBar progressBar1;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button btnCheckCRC;
         private System.Windows.Forms.Label grp1lblTagCRC;
         private System.Windows.Forms.TextBox grp1txtTagCRC;
         private System.Windows.Forms.Label grp1lblMusicCRC;
@@ -1249,7 +1249,7 @@ namespace MP3Tool
         private System.Windows.Forms.TextBox grp1txtComment;
         private System.Windows.Forms.Label grp1lblComment;
         private System.Windows.Forms.Button btnSelectFolder;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnRenameFolder;
         private System.Windows.Forms.Button btnPlay;
         private System.Windows.Forms.Button btnWriteTag;
         private System.Windows.Forms.CheckBox chkSplit;

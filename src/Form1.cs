@@ -48,7 +48,7 @@ namespace MP3Tool
             grp2txtAlbum.Text = grp1txtAlbum.Text;
             grp2cmbGenre.ResetText();
             grp2cmbGenre.Text = grp1txtGenre.Text;
-            button2.Focus();
+            btnCheckCRC.Focus();
             refreshSKL2();
         }
 
@@ -565,7 +565,7 @@ namespace MP3Tool
             }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnCheckCRC_Click(object sender, EventArgs e)
         {
       
             string[] files = System.IO.Directory.GetFiles(txtFolderPath.Text, "*.mp3");
@@ -578,7 +578,7 @@ namespace MP3Tool
                 if (!lame.HasLameTag()) { MessageBox.Show("ano ma Hlavicku"); }
 
                 string xmp; // Tag CRC  
-                lame.InfoTagCRC1();
+                lame.ReadCRCs();
                 xmp = lame.InfoTagCRC;
                 grp1txtTagCRC.Text = xmp.Replace("-", "");
                 string xmp2; //Actual Tag CRC
@@ -652,7 +652,7 @@ namespace MP3Tool
             MakeItLame myMp3 = new MakeItLame(s);
             if (!myMp3.HasLameTag()) { toolStripStatusLabel1.BackColor = System.Drawing.Color.Red; toolStripStatusLabel1.Text = "Lame VBR Header not found"; }
 
-            myMp3.InfoTagCRC1();
+            myMp3.ReadCRCs();
 
             string xmp;
             xmp = myMp3.InfoTagCRC;
@@ -1149,7 +1149,7 @@ namespace MP3Tool
         /// Renames the folder to the release name in the same grandparent as in CreateRelease,
         /// doing nothing if the target already exists.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnRenameFolder_Click(object sender, EventArgs e)
         {
             DirectoryInfo parent = Directory.GetParent(Directory.GetParent(txtFolderPath.Text).ToString());
             String src = txtFolderPath.Text;

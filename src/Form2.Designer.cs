@@ -143,7 +143,7 @@ namespace MP3Tool
             this.btnDelete.Size = new System.Drawing.Size(95, 26);
             this.btnDelete.Text = "Delete";
             this.btnDelete.UseVisualStyleBackColor = true;
-            this.btnDelete.Click += new System.EventHandler(this.btnFXP_Click);
+            this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
             // 
             // lblFEOstatus
             // 

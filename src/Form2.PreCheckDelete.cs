@@ -50,27 +50,27 @@ namespace MP3Tool
 			lblFTP8size.Text = "Size:";
             lblFTP9size.Text = "Size:";
 
-				// Thread names do not follow checklist order. Item 2 starts FXP1_4, item 0 starts
-				// FXP1, item 6 starts FXP1_3 and item 1 starts FXP1_1. Keep this mapping when
-				// adding or reordering sites.
-				Thread thrdFTP2PRE = new Thread(() => SiteJob(FXP1_3));
-			Thread thrdFTP3PRE = new Thread(() => SiteJob(FXP1));
-			Thread thrdFTP4PRE = new Thread(() => SiteJob(FXP1_1));
-            Thread thrdFTP5PRE = new Thread(() => SiteJob(FXP1_4));
+				// Each thread is named for the site it copies to: item 2 starts FXP1_4 (ftp4),
+				// item 0 starts FXP1 (ftp2), item 6 starts FXP1_3 (ftp8) and item 1 starts FXP1_1
+				// (ftp3). Keep this mapping when adding or reordering sites.
+				Thread thrdFTP8PRE = new Thread(() => SiteJob(FXP1_3));
+			Thread thrdFTP2PRE = new Thread(() => SiteJob(FXP1));
+			Thread thrdFTP3PRE = new Thread(() => SiteJob(FXP1_1));
+            Thread thrdFTP4PRE = new Thread(() => SiteJob(FXP1_4));
 
 			// A thread is created for every entry but started only when its site is checked. An
 			// unstarted Thread object is simply dropped.
 			if(chklSites.GetItemChecked(2))
-				thrdFTP5PRE.Start();
+				thrdFTP4PRE.Start();
 
             if (chklSites.GetItemChecked(0)) 
-				thrdFTP3PRE.Start();
-
-			if(chklSites.GetItemChecked(6))
 				thrdFTP2PRE.Start();
 
+			if(chklSites.GetItemChecked(6))
+				thrdFTP8PRE.Start();
+
 			if(chklSites.GetItemChecked(1)) 
-				thrdFTP4PRE.Start();
+				thrdFTP3PRE.Start();
 
 			// timer2 polls CheckColor, which stops itself and calls PRESYNC once every watched
 			// response box has turned Lime.
@@ -154,7 +154,7 @@ namespace MP3Tool
         /// </summary>
         public void timer1_Tick(object sender, System.EventArgs e) // FTP CHECK TIMMER
 		{
-			FTP_Check_State2(); 
+			FTP_Check_State(); 
 			
 		}
 
@@ -361,27 +361,27 @@ namespace MP3Tool
         private void CheckColor() //Checks to see if Uploads/Connections have completed
         {
 
-            bool Allgreen2 = true;
+            bool allGreen = true;
             
             // Only ftp2 is gated on its connection. The other sites are gated on whether their
             // response box is enabled.
             if (ftp2.IsConnected)
-				if (txtFTP2Response.BackColor != Color.Lime) Allgreen2 = false;
+				if (txtFTP2Response.BackColor != Color.Lime) allGreen = false;
              if (txtFTP3Response.Enabled)
-				if (txtFTP3Response.BackColor != Color.Lime) Allgreen2 = false;
+				if (txtFTP3Response.BackColor != Color.Lime) allGreen = false;
              if (txtFTP4Response.Enabled)
-				if (txtFTP4Response.BackColor != Color.Lime) Allgreen2 = false;
+				if (txtFTP4Response.BackColor != Color.Lime) allGreen = false;
              if (txtFTP5Response.Enabled)
-				if (txtFTP5Response.BackColor != Color.Lime) Allgreen2 = false;
+				if (txtFTP5Response.BackColor != Color.Lime) allGreen = false;
             if (txtFTP6Response.Enabled)
-                if (txtFTP6Response.BackColor != Color.Lime) Allgreen2 = false;
+                if (txtFTP6Response.BackColor != Color.Lime) allGreen = false;
             if (txtFTP7Response.Enabled)
-                if (txtFTP7Response.BackColor != Color.Lime) Allgreen2 = false;
+                if (txtFTP7Response.BackColor != Color.Lime) allGreen = false;
             if (txtFTP8Response.Enabled)
-                if (txtFTP8Response.BackColor != Color.Lime) Allgreen2 = false;
+                if (txtFTP8Response.BackColor != Color.Lime) allGreen = false;
             if (txtFTP9Response.Enabled)
-                if (txtFTP9Response.BackColor != Color.Lime) Allgreen2 = false;
-            if (Allgreen2 == true)
+                if (txtFTP9Response.BackColor != Color.Lime) allGreen = false;
+            if (allGreen == true)
             {
                 // The timer is disabled before PRESYNC, so a later tick cannot start PRESYNC a
                 // second time.
@@ -396,7 +396,7 @@ namespace MP3Tool
         /// <summary>
         /// This only reflects IsConnected. It does not probe the server.
         /// </summary>
-        private void FTP_Check_State2()
+        private void FTP_Check_State()
 		{
 
 			if (ftp2.IsConnected == true)
@@ -758,7 +758,7 @@ namespace MP3Tool
 		/// This handler starts the delete threads. Like the reconnect block, it uses the item N to
 		/// ftp(N+2) mapping, and only for sites that are both checked and connected.
 		/// </summary>
-		private void btnFXP_Click(object sender, System.EventArgs e)
+		private void btnDelete_Click(object sender, System.EventArgs e)
 		{			
 			// With no release name the home folder itself would be the target.
 			if(PreReleaseName == "")

@@ -278,7 +278,7 @@ namespace MP3Tool
         /// Fills the four public checksum strings as hyphen-separated hex, for example "1A-2B". The
         /// file is closed afterwards, so this instance cannot be used again.
         /// </summary>
-        public void InfoTagCRC1()
+        public void ReadCRCs()
         {
             ASCIIEncoding enc = new ASCIIEncoding();
             byte[] OldCRC = new byte[2];

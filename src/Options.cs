@@ -12,12 +12,12 @@ namespace MP3Tool
     /// </summary>
     public class Options : Form
     {
-        private TextBox txtF2PXPPath;
+        private TextBox txtF2FXPPath;
         private Button btnF2Select;
         private Button btnF2Save;
         private Label lblF2FXPPath;
         private Button btnF2Cancel;
-        private Label lblfrm2DefaultTootFolder;
+        private Label lblfrm2DefaultRootFolder;
         private Button btnfrm2SelectRootFolder;
         private TextBox txtfrm2RootFolder;
         private System.ComponentModel.IContainer components = null;
@@ -30,7 +30,7 @@ namespace MP3Tool
         private void btnF2Save_Click(object sender, EventArgs e)
         {
             // Text is saved as typed, without checking that the file or folder exists.
-            Properties.Settings.Default.File = txtF2PXPPath.Text;
+            Properties.Settings.Default.File = txtF2FXPPath.Text;
             Properties.Settings.Default.DefaultPath = txtfrm2RootFolder.Text;
             Properties.Settings.Default.Save();
             this.Close();
@@ -40,7 +40,7 @@ namespace MP3Tool
         {
             OpenFileDialog ofd = new OpenFileDialog();
             if (ofd.ShowDialog() == DialogResult.OK)
-                txtF2PXPPath.Text = ofd.FileName;
+                txtF2FXPPath.Text = ofd.FileName;
             
         }
 
@@ -48,7 +48,7 @@ namespace MP3Tool
         {
             // Fills the fields from stored settings each time the form loads, so unsaved edits
             // from an earlier opening do not carry over.
-            txtF2PXPPath.Text = Properties.Settings.Default.File;
+            txtF2FXPPath.Text = Properties.Settings.Default.File;
             txtfrm2RootFolder.Text = Properties.Settings.Default.DefaultPath;
         }
 
@@ -82,22 +82,22 @@ namespace MP3Tool
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Options));
-            this.txtF2PXPPath = new System.Windows.Forms.TextBox();
+            this.txtF2FXPPath = new System.Windows.Forms.TextBox();
             this.btnF2Select = new System.Windows.Forms.Button();
             this.btnF2Save = new System.Windows.Forms.Button();
             this.lblF2FXPPath = new System.Windows.Forms.Label();
             this.btnF2Cancel = new System.Windows.Forms.Button();
-            this.lblfrm2DefaultTootFolder = new System.Windows.Forms.Label();
+            this.lblfrm2DefaultRootFolder = new System.Windows.Forms.Label();
             this.btnfrm2SelectRootFolder = new System.Windows.Forms.Button();
             this.txtfrm2RootFolder = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
             // 
-            // txtF2PXPPath
+            // txtF2FXPPath
             // 
-            this.txtF2PXPPath.Location = new System.Drawing.Point(15, 28);
-            this.txtF2PXPPath.Name = "txtF2PXPPath";
-            this.txtF2PXPPath.Size = new System.Drawing.Size(423, 20);
-            this.txtF2PXPPath.TabIndex = 0;
+            this.txtF2FXPPath.Location = new System.Drawing.Point(15, 28);
+            this.txtF2FXPPath.Name = "txtF2FXPPath";
+            this.txtF2FXPPath.Size = new System.Drawing.Size(423, 20);
+            this.txtF2FXPPath.TabIndex = 0;
             // 
             // btnF2Select
             // 
@@ -143,15 +143,15 @@ namespace MP3Tool
             this.btnF2Cancel.UseVisualStyleBackColor = true;
             this.btnF2Cancel.Click += new System.EventHandler(this.btnF2Cancel_Click);
             // 
-            // lblfrm2DefaultTootFolder
+            // lblfrm2DefaultRootFolder
             // 
-            this.lblfrm2DefaultTootFolder.AutoSize = true;
-            this.lblfrm2DefaultTootFolder.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-            this.lblfrm2DefaultTootFolder.Location = new System.Drawing.Point(12, 114);
-            this.lblfrm2DefaultTootFolder.Name = "lblfrm2DefaultTootFolder";
-            this.lblfrm2DefaultTootFolder.Size = new System.Drawing.Size(145, 17);
-            this.lblfrm2DefaultTootFolder.TabIndex = 7;
-            this.lblfrm2DefaultTootFolder.Text = "Default Browse Folder:";
+            this.lblfrm2DefaultRootFolder.AutoSize = true;
+            this.lblfrm2DefaultRootFolder.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.lblfrm2DefaultRootFolder.Location = new System.Drawing.Point(12, 114);
+            this.lblfrm2DefaultRootFolder.Name = "lblfrm2DefaultRootFolder";
+            this.lblfrm2DefaultRootFolder.Size = new System.Drawing.Size(145, 17);
+            this.lblfrm2DefaultRootFolder.TabIndex = 7;
+            this.lblfrm2DefaultRootFolder.Text = "Default Browse Folder:";
             // 
             // btnfrm2SelectRootFolder
             // 
@@ -178,14 +178,14 @@ namespace MP3Tool
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnF2Cancel;
             this.ClientSize = new System.Drawing.Size(447, 204);
-            this.Controls.Add(this.lblfrm2DefaultTootFolder);
+            this.Controls.Add(this.lblfrm2DefaultRootFolder);
             this.Controls.Add(this.btnfrm2SelectRootFolder);
             this.Controls.Add(this.txtfrm2RootFolder);
             this.Controls.Add(this.btnF2Cancel);
             this.Controls.Add(this.lblF2FXPPath);
             this.Controls.Add(this.btnF2Save);
             this.Controls.Add(this.btnF2Select);
-            this.Controls.Add(this.txtF2PXPPath);
+            this.Controls.Add(this.txtF2FXPPath);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;

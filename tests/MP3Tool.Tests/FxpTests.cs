@@ -241,7 +241,7 @@ namespace MP3Tool.Tests
             Click(fxp, "btnCheck_Click");
             Assert.Contains("Release is not Selected", Messages);
             // Delete with no release name touches no site.
-            Click(fxp, "btnFXP_Click");
+            Click(fxp, "btnDelete_Click");
             Assert.Equal(2, Messages.Count(m => m == "Release is not Selected"));
             Thread.Sleep(500);
             Assert.All(Sites, site => Assert.True(File.Exists(SiteFile(site, name, "01-", ".mp3"))));
@@ -255,7 +255,7 @@ namespace MP3Tool.Tests
             OpenFxp();
             RunFxpAndWait(2, 3, 4, 5, 6, 7, 8, 9);
             Click(fxp, "btnCheck_Click");
-            Click(fxp, "btnFXP_Click");
+            Click(fxp, "btnDelete_Click");
             WaitFor(() => Sites.All(site => !Directory.Exists(Path.Combine(FtpRoot, site.ToLower(), name))));
             WaitFor(() => Enumerable.Range(2, 8).All(n => Box(fxp, n).Contains("Direcotry " + name + " Deleted.")));
             // A file the site refuses to delete is reported in that site's box.
@@ -264,7 +264,7 @@ namespace MP3Tool.Tests
             File.WriteAllText(Path.Combine(locked, "file"), "x");
             try
             {
-                Click(fxp, "btnFXP_Click");
+                Click(fxp, "btnDelete_Click");
                 WaitFor(() => Box(fxp, 7).Contains("Direcotry " + name + " Not Deleted: 550"));
                 WaitFor(() => Box(fxp, 2).Contains("Direcotry " + name + " Not Exists."));
             }

@@ -242,7 +242,7 @@ namespace MP3Tool.Tests
             {
                 SelectFolder(form, dir);
                 FillNewTag(form);
-                Click(form, "button1_Click");
+                Click(form, "btnRenameFolder_Click");
                 Assert.True(Directory.Exists(Path.Combine(Work, "music", Text(form, "grp2txtReleaseName"))));
                 Click(form, "btnRefresh_Click");
                 Assert.Equal("Old Title", Text(form, "grp1txtTitle"));
@@ -333,13 +333,13 @@ namespace MP3Tool.Tests
             {
                 Click(form, "settingsToolStripMenuItem_Click");
                 var options = Application.OpenForms.OfType<Options>().Single();
-                Field<TextBox>(options, "txtF2PXPPath").Text = "/opt/fxp.sh";
+                Field<TextBox>(options, "txtF2FXPPath").Text = "/opt/fxp.sh";
                 Field<TextBox>(options, "txtfrm2RootFolder").Text = Work + "/";
                 Click(options, "btnF2Save_Click");
                 Click(form, "settingsToolStripMenuItem_Click");
                 options = Application.OpenForms.OfType<Options>().Single();
-                Assert.Equal("/opt/fxp.sh", Field<TextBox>(options, "txtF2PXPPath").Text);
-                Field<TextBox>(options, "txtF2PXPPath").Text = "/changed";
+                Assert.Equal("/opt/fxp.sh", Field<TextBox>(options, "txtF2FXPPath").Text);
+                Field<TextBox>(options, "txtF2FXPPath").Text = "/changed";
                 Click(options, "btnF2Cancel_Click");
                 Properties.Settings.Default.Reload();
                 Assert.Equal("/opt/fxp.sh", Properties.Settings.Default.File);
