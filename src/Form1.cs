@@ -28,16 +28,16 @@ namespace MP3Tool
         private string FXPFile = "";
         public static string sendtext = "";
         public string strNotes = "";
-        public string save = "";
-        public string input1 = "";
-        public string input3 = "";
+        public string template = "";
+        public string noteLine = "";
+        public string nfoText = "";
         private Form2 FXP = null;
         private SharpUpdater updater;            
         public Form1()
         {
             // Loads the info-file template once at start so that refreshSKL2 has a starting text.
             // refreshSKL2 reloads it anyway before each render.
-            save = File.ReadAllText(Application.StartupPath + "\\generic.skl", Encoding.GetEncoding(437));            
+            template = File.ReadAllText(Application.StartupPath + "\\generic.skl", Encoding.GetEncoding(437));            
             InitializeComponent();
         }
 
@@ -287,8 +287,7 @@ namespace MP3Tool
             using (System.IO.StreamWriter tw = new StreamWriter(nfopath, true, Encoding.GetEncoding(437)))
             {
                 refreshSKL2();
-                string texto = txtSKL.Text;
-                tw.Write(texto.ToString());
+                tw.Write(txtSKL.Text);
                 txtSKL.Refresh();
                 progressBar1.Value = 30;
                 // A tag that cannot be written stops the release before the file is renamed.
@@ -367,108 +366,99 @@ namespace MP3Tool
             // Code page 437 is used both for reading here and for writing the .nfo in
             // CreateRelease. This keeps the template's box-drawing bytes unchanged on the round
             // trip.
-            save = File.ReadAllText(Application.StartupPath + "\\generic.skl", Encoding.GetEncoding(437));
+            template = File.ReadAllText(Application.StartupPath + "\\generic.skl", Encoding.GetEncoding(437));
 
-            int albumlen = int.Parse(grp2txtAlbum.Text.Length.ToString());
-            int artistlen = int.Parse(grp2txtArtist.TextLength.ToString());
-            int titlelen = int.Parse(grp2txtTitle.TextLength.ToString());
+            int albumlen = grp2txtAlbum.TextLength;
+            int artistlen = grp2txtArtist.TextLength;
+            int titlelen = grp2txtTitle.TextLength;
 
-            int timelen = int.Parse(grp1txtTime.TextLength.ToString());
-            int filesizelen = int.Parse(grp1txtFilesize.TextLength.ToString());
-            // R_lan is the length of "artist-album", the text that goes into the release column
-            // (+1 for the dash).
-            int R_lan = (albumlen + artistlen + 1);
-            // T_len is the width of the artist, title and time columns plus 2 separators. For
-            // example, a 20-char title, 10-char artist and 5-char time give 37.
-            int T_len = (titlelen + artistlen + timelen + 2);
-            char chiphov = ' ';
+            int timelen = grp1txtTime.TextLength;
+            int filesizelen = grp1txtFilesize.TextLength;
+            // releaseLength is the length of "artist-album", the text that goes into the release
+            // column (+1 for the dash).
+            int releaseLength = (albumlen + artistlen + 1);
+            // trackLineLength is the width of the artist, title and time columns plus 2
+            // separators. For example, a 20-char title, 10-char artist and 5-char time give 37.
+            int trackLineLength = (titlelen + artistlen + timelen + 2);
 
-
-            // For names longer than 60 chars, this is how many characters to drop so the cut name
-            // is exactly 60 long. For example, R_lan 66 gives navpadlina 6, so the Substring keeps
-            // 60 chars.
-            int navpadlina = R_lan - 60;
             string relname = grp2txtArtist.Text + "-" + grp2txtAlbum.Text;
 
-            // This is the padding left on the track line. With T_len 37 it is 24, so the time is
-            // padded to 24 chars.
-            int track_lan = 61 - T_len;
+            // This is the padding left on the track line. With trackLineLength 37 it is 24, so the
+            // time is padded to 24 chars.
+            int trackPadding = 61 - trackLineLength;
 
             // Pads the standalone time field to 11 columns. For example, "3:45" (4 chars) gets 7
             // trailing spaces.
-            int time_lan = 11;
-            int Size_lan = 10 - filesizelen;
-            string trael = grp2txtTitle.Text.ToString();
-            string timelan = grp1txtTime.Text.ToString();
+            int timeWidth = 11;
 
             // The placeholder strings include their trailing spaces, so the replacement must be as
             // wide as the placeholder to keep the template's right border aligned.
-            if (R_lan >= 58)
+            if (releaseLength >= 58)
             {
-                save = save.Replace("#Release                                                    ", relname.PadRight(60, chiphov).Substring(0, 60));
+                template = template.Replace("#Release                                                    ", relname.PadRight(60).Substring(0, 60));
             }
-            if (R_lan < 58)
+            if (releaseLength < 58)
             {
                 // Short names are padded with spaces to 59 chars so they fill the same column as
                 // the placeholder.
-                save = save.Replace("#Release                                                   ", relname.PadRight(59, chiphov));
+                template = template.Replace("#Release                                                   ", relname.PadRight(59));
 
             }
             // The title is the part that gets shortened on a long track line. For example, title
-            // 40, artist 15 and time 5 give T_len 62 and isPod 6, so the title is cut to 34 chars.
-            if (T_len >= 58)
+            // 40, artist 15 and time 5 give trackLineLength 62 and titleCut 6, so the title is cut to 34 chars.
+            if (trackLineLength >= 58)
             {
-                int isPod = T_len - 56;
-                save = save.Replace("#Trk", grp2txtTitle.Text.Substring(0, grp2txtTitle.Text.Length - isPod));
-                save = save.Replace("#Ptit                                     ", grp1txtTime.Text);
+                int titleCut = trackLineLength - 56;
+                template = template.Replace("#Trk", grp2txtTitle.Text.Substring(0, grp2txtTitle.Text.Length - titleCut));
+                template = template.Replace("#Ptit                                     ", grp1txtTime.Text);
             }
-            if (T_len < 58)
+            if (trackLineLength < 58)
             {
                 // Time text is 4 chars for "m:ss", 5 for "mm:ss" and 6 for "mmm:ss". The padding
                 // grows with the text so the track line still ends at the same position.
-                if (timelen == 6) save = save.Replace("#Ptit                                     ", grp1txtTime.Text.PadRight(track_lan + 1, chiphov));
+                if (timelen == 6) template = template.Replace("#Ptit                                     ", grp1txtTime.Text.PadRight(trackPadding + 1));
 
-                save = save.Replace("#Trk", trael);
+                template = template.Replace("#Trk", grp2txtTitle.Text);
 
-                if (timelen == 5) save = save.Replace("#Ptit                                     ", grp1txtTime.Text.PadRight(track_lan, chiphov));
-                if (timelen == 4) save = save.Replace("#Ptit                                     ", grp1txtTime.Text.PadRight(track_lan - 1, chiphov));
+                if (timelen == 5) template = template.Replace("#Ptit                                     ", grp1txtTime.Text.PadRight(trackPadding));
+                if (timelen == 4) template = template.Replace("#Ptit                                     ", grp1txtTime.Text.PadRight(trackPadding - 1));
 
-                save = save.Replace("#Trk", trael);
+                template = template.Replace("#Trk", grp2txtTitle.Text);
             }
 
-            save = save.Replace("#Tptit", grp1txtTime.Text.PadRight(time_lan, chiphov));
-            save = save.Replace("#Arctist", grp2txtArtist.Text);
-            save = save.Replace("#Genre", grp2cmbGenre.Text);
+            template = template.Replace("#Tptit", grp1txtTime.Text.PadRight(timeWidth));
+            template = template.Replace("#Arctist", grp2txtArtist.Text);
+            template = template.Replace("#Genre", grp2cmbGenre.Text);
             // "#N" matches any text starting with those two characters. Placeholders that begin
             // with "#N" have to be replaced before this line.
-            save = save.Replace("#N", grp1txtTrack.Text);
-            save = save.Replace("#Year", grp2cmbYear.Text);
+            template = template.Replace("#N", grp1txtTrack.Text);
+            template = template.Replace("#Year", grp2cmbYear.Text);
             // The size placeholder is matched with as many trailing spaces as the value is long.
             // For example, "123.45 MB" (9 chars) replaces "#Size" plus 4 spaces and "12.34 MB" (8)
             // replaces it plus 3, and "1.23 MB" (7) plus 2, so the column width is unchanged.
             if (filesizelen == 9)
             {
-                save = save.Replace("#Size    ", grp1txtFilesize.Text);
+                template = template.Replace("#Size    ", grp1txtFilesize.Text);
                
             }
             if (filesizelen == 8)
             {
-                save = save.Replace("#Size   ", grp1txtFilesize.Text);
+                template = template.Replace("#Size   ", grp1txtFilesize.Text);
             }
-            if (filesizelen == 7) save = save.Replace("#Size  ", grp1txtFilesize.Text);
-            save = save.Replace("#Source        ", grp2cmbSource.Text);
+            if (filesizelen == 7) template = template.Replace("#Size  ", grp1txtFilesize.Text);
+            template = template.Replace("#Source        ", grp2cmbSource.Text);
             // Produces text like "44.1kHz/~320kbps" from the two fields filled in by the stream
             // reader.
-            save = save.Replace("#Brkbps      ", grp1txtSampleRate.Text + "/~" + grp1txtAvgBitrate.Text);
-            save = save.Replace("#Tn", lstMP3s.Items.Count.ToString());
+            template = template.Replace("#Brkbps      ", grp1txtSampleRate.Text + "/~" + grp1txtAvgBitrate.Text);
+            template = template.Replace("#Tn", lstMP3s.Items.Count.ToString());
 
-            save = save.Replace("#Rdate", grp2DatePicker.Text);
+            template = template.Replace("#Rdate", grp2DatePicker.Text);
             string s1 = "";
             string s2 = "";
             strNotes = "";
             // Finds the template line holding "#Rnotes" and splits it into the border text before
             // it (s1) and after its padding (s2). Each note line is then framed the same way.
-            foreach (string s in Regex.Split(save, "\\n"))
+            foreach (string s in Regex.Split(template, "\\n"))
             {
                 if (s.Contains("#Rnotes"))
                 {
@@ -480,15 +470,15 @@ namespace MP3Tool
             // framed line has the template's width.
             foreach (string line in grp2txtNotes.Lines)
             {
-                input1 = line.PadRight(59);
-                int inputlength1 = line.Length - 59;
-                if (line.Length >= 59) input1 = line.Substring(0, line.Length - inputlength1);
-                strNotes += (s1 + input1 + s2 + "\r\n");
+                noteLine = line.PadRight(59);
+                int overflow = line.Length - 59;
+                if (line.Length >= 59) noteLine = line.Substring(0, line.Length - overflow);
+                strNotes += (s1 + noteLine + s2 + "\r\n");
             }
             // Replaces the single "#Rnotes" line, with its surrounding spaces, by all the framed
             // note lines.
-            input3 = Regex.Replace(save, s1 + @"(\ *)#Rnotes(\ *)" + s2, strNotes);
-            txtSKL.Text = input3;
+            nfoText = Regex.Replace(template, s1 + @"(\ *)#Rnotes(\ *)" + s2, strNotes);
+            txtSKL.Text = nfoText;
             txtSKL.Refresh();
 
 
@@ -505,7 +495,6 @@ namespace MP3Tool
         /// </summary>
         private void SAVEPropeties()
         {
-            TextBox snfo = txtSKL;
             Properties.Settings.Default.Album = grp2txtAlbum.Text;
             Properties.Settings.Default.Artist = grp2txtArtist.Text;
             Properties.Settings.Default.Title = grp2txtTitle.Text;
@@ -577,19 +566,11 @@ namespace MP3Tool
                 MakeItLame lame = new MakeItLame(f);
                 if (!lame.HasLameTag()) { MessageBox.Show("ano ma Hlavicku"); }
 
-                string xmp; // Tag CRC  
                 lame.ReadCRCs();
-                xmp = lame.InfoTagCRC;
-                grp1txtTagCRC.Text = xmp.Replace("-", "");
-                string xmp2; //Actual Tag CRC
-                xmp2 = lame.InfoActualTagCRC;
-                grp1txtInfoActualTagCRC.Text = xmp2.Replace("-", "");
-                string xmp3; // Music CRC
-                xmp3 = lame.MusicCRC;
-                grp1txtMusicCRC.Text = xmp3.Replace("-", "");
-                string xmp4; // Actual Music CRC
-                xmp4 = lame.MusicActualCRC;
-                grp1txtMusicActualCRC.Text = xmp4.Replace("-", "");
+                grp1txtTagCRC.Text = lame.InfoTagCRC.Replace("-", "");
+                grp1txtInfoActualTagCRC.Text = lame.InfoActualTagCRC.Replace("-", "");
+                grp1txtMusicCRC.Text = lame.MusicCRC.Replace("-", "");
+                grp1txtMusicActualCRC.Text = lame.MusicActualCRC.Replace("-", "");
                 if (grp1txtTagCRC.Text == grp1txtInfoActualTagCRC.Text)
                 {
                     grp1txtTagCRC.BackColor = System.Drawing.Color.Lime;
@@ -654,22 +635,10 @@ namespace MP3Tool
 
             myMp3.ReadCRCs();
 
-            string xmp;
-            xmp = myMp3.InfoTagCRC;
-            grp1txtTagCRC.Text = xmp.Replace("-", "");
-            
-            string xmp2;
-            xmp2 = myMp3.InfoActualTagCRC;
-            grp1txtInfoActualTagCRC.Text = xmp2.Replace("-", "");
-            string xmp3;
-            xmp3 = myMp3.MusicCRC;
-            grp1txtMusicCRC.Text = xmp3.Replace("-", "");
-            
-            string xmp4;
-            xmp4 = myMp3.MusicActualCRC;
-            grp1txtMusicActualCRC.Text = xmp4.Replace("-", "");
-            int mlength;
-            mlength = myMp3.intMusicLength;
+            grp1txtTagCRC.Text = myMp3.InfoTagCRC.Replace("-", "");
+            grp1txtInfoActualTagCRC.Text = myMp3.InfoActualTagCRC.Replace("-", "");
+            grp1txtMusicCRC.Text = myMp3.MusicCRC.Replace("-", "");
+            grp1txtMusicActualCRC.Text = myMp3.MusicActualCRC.Replace("-", "");
             // The "de" culture groups digits with dots. For example, 1234567 bytes appear as
             // "1.234.567".
             grp1txtAudioSize.Text = myMp3.intMusicLength.ToString("N0", CultureInfo.GetCultureInfo("de"));
@@ -1239,7 +1208,6 @@ namespace MP3Tool
         }
         private void updatenfo()
         {
-            string snfo = txtSKL.Text;
             strNotes = "";
             String s1 = "";
             String s2 = "";
@@ -1256,10 +1224,8 @@ namespace MP3Tool
                 strNotes += (s1 + line + s2 + "\r\n");
             }
 
-            string input = strNotes;
             string pattern = @"(\ *)#Rnotes(\ *)";
-            string replacement = strNotes;
-            string result = Regex.Replace("#Rnotes", pattern, replacement);
+            string result = Regex.Replace("#Rnotes", pattern, strNotes);
             txtSKL.Refresh();
 
         }
