@@ -17,9 +17,8 @@ namespace MP3Tool
         FileStream fs;
         /// <summary>
         /// Header bytes written at offset 155 of the info frame for any rate other than 48000 Hz.
-        /// Both tables are 33 bytes long, so they cover offsets 155 to 187 and stop just before the
-        /// music length at 184? No: they end at 187, overlapping the length field, which is why the
-        /// length is written afterwards.
+        /// Both tables are 33 bytes long, so they cover offsets 155 to 187 and overlap the music
+        /// length field at 184, which is why the length is written afterwards.
         /// </summary>
         byte[] rawLameTag = { 0x64, 0x4C, 0x41, 0x4d, 0x45, 0x33, 0x2E, 0x39, 0x38, 0x72, 0x4, 0xBA, 0x0, 0x0, 0x0, 0x0, 0x0, 0x0, 0x0, 0x0, 0x34, 0x20,
         0x24, 0x6, 0xC0, 0x4D, 0x0, 0x1, 0xF4, 0x0, 0x21, 0xFD, 0xE2};
@@ -98,10 +97,8 @@ namespace MP3Tool
             Crc16 crc16 = new Crc16();
             byte[] calcmp3data = new byte[intFilesize - intMusicStartPos - intMusicEndPos];
             fs.Seek(0, SeekOrigin.Begin);
-            fs.Seek(0, SeekOrigin.Begin);
             fs.Read(calcmp3data, 0, intFilesize - intMusicStartPos - intMusicEndPos);
             byte[] CurrentCRC = crc16.ComputeChecksumBytes(calcmp3data);
-            byte[] calcmp3data1 = new byte[0];
         }
 
         private void WriteMusicCRC()
@@ -113,7 +110,6 @@ namespace MP3Tool
             fs.Seek(intMusicCrcOffset + intMusicStartPos, SeekOrigin.Begin);
             fs.Read(calcmp3data, 0, intFilesize - intMusicCrcOffset - intMusicStartPos - intMusicEndPos);
             byte[] CurrentCRC = crc16.ComputeChecksumBytes(calcmp3data);
-            byte[] calcmp3data1 = new byte[0];
             // The music checksum is stored at offset 188, just after the length field.
             fs.Seek(188 + intMusicStartPos, SeekOrigin.Begin);
             fs.Write(CurrentCRC, 0, 2);
@@ -127,7 +123,6 @@ namespace MP3Tool
             byte[] byteInfoTag = new byte[190];
             fs.Seek(intMusicStartPos, SeekOrigin.Begin);
             fs.Read(byteInfoTag, 0, 190);
-            byte[] CurrentCRC_temp = new byte[2];
             byte[] CurrentCRC = crc16.ComputeChecksumBytes(byteInfoTag);
             fs.Seek(190 + intMusicStartPos, SeekOrigin.Begin);
             fs.Write(CurrentCRC, 0, 2);
@@ -213,9 +208,7 @@ namespace MP3Tool
 
         public bool HasCorrectMusicCRC()
         {
-            ASCIIEncoding enc = new ASCIIEncoding();
             byte[] OldCRC = new byte[2];
-            byte[] CurrentCRC_temp = new byte[2];
             Crc16 crc16 = new Crc16();
             // The same range that WriteMusicCRC hashes, and its stored value at 188 of the frame.
             byte[] calcmp3data = new byte[intFilesize - intMusicCrcOffset - intMusicStartPos - intMusicEndPos];
@@ -224,7 +217,6 @@ namespace MP3Tool
             byte[] CurrentCRC = crc16.ComputeChecksumBytes(calcmp3data);
             fs.Seek(188 + intMusicStartPos, SeekOrigin.Begin);
             fs.Read(OldCRC, 0, 2);
-            byte[] calcmp3data1 = new byte[0];
             // Both checksums are compared byte for byte, as hex.
             if (BitConverter.ToString(OldCRC) == BitConverter.ToString(CurrentCRC))
                 return true;
@@ -234,9 +226,7 @@ namespace MP3Tool
 
         public bool HasCorrectInfoTagCRC()
         {
-            ASCIIEncoding enc = new ASCIIEncoding();
             byte[] OldCRC = new byte[2];
-            byte[] CurrentCRC_temp = new byte[2];
             byte[] byteInfoTag = new byte[190];
             Crc16 crc16 = new Crc16();
             fs.Seek(intMusicStartPos, SeekOrigin.Begin);
@@ -280,9 +270,7 @@ namespace MP3Tool
         /// </summary>
         public void ReadCRCs()
         {
-            ASCIIEncoding enc = new ASCIIEncoding();
             byte[] OldCRC = new byte[2];
-            byte[] CurrentCRC_temp = new byte[2];
             byte[] byteInfoTag = new byte[190];
             byte[] calcanal = new byte[192];
             Crc16 crc16 = new Crc16();
