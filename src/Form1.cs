@@ -64,7 +64,7 @@ namespace MP3Tool
             grp2DatePicker.Value = DateTime.Today;
             grp2cmbYear.SelectedText = DateTime.Now.Year.ToString();
 
-            // Restores the last saved values of the new-tag fields. SAVEPropeties writes these
+            // Restores the last saved values of the new-tag fields. SaveProperties writes these
             // same keys.
             grp2txtArtist.Text = Properties.Settings.Default.Artist;
             grp2txtAlbum.Text = Properties.Settings.Default.Album;
@@ -351,7 +351,7 @@ namespace MP3Tool
                 toolStripStatusLabel1.Text = "Some Error during creating release";
                 progressBar1.Value = 78;
             }
-            SAVEPropeties();
+            SaveProperties();
             progressBar1.Value = 100;
         }
         /// <summary>
@@ -485,7 +485,7 @@ namespace MP3Tool
         }
         private void grp2btnSaveTag_Click(object sender, EventArgs e)
         {
-            SAVEPropeties();
+            SaveProperties();
             toolStripStatusLabel1.Text = "ID3Tag Template saved";
             lblgrp1Album.Focus();
 
@@ -493,7 +493,7 @@ namespace MP3Tool
         /// <summary>
         /// Saves only the new-tag fields, and these are what Form1_Load restores.
         /// </summary>
-        private void SAVEPropeties()
+        private void SaveProperties()
         {
             Properties.Settings.Default.Album = grp2txtAlbum.Text;
             Properties.Settings.Default.Artist = grp2txtArtist.Text;

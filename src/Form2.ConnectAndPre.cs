@@ -81,10 +81,9 @@ namespace MP3Tool
         {
             int tryCount = 0;           // счетчик неудавшихся попыток
             int maxTryCount = 1;        // максимальное число попыток
-            var FTP = new Rebex.Net.Ftp();
-            // From here on FTP refers to the field ftp1_2, so the settings and handler below apply
-            // to that shared instance; the handler is removed first so that it is attached once.
-            FTP = ftp1_2;
+            // FTP is the field ftp1_2 itself, so the settings and handler below apply to that
+            // shared instance; the handler is removed first so that it is attached once.
+            var FTP = ftp1_2;
             FTP.LogWriter = new Rebex.FileLogWriter("C:\\1\\DUMP1_2.txt", Rebex.LogLevel.Info);
             FTP.TransferProgressChanged -= new EventHandler<Rebex.Net.FtpTransferProgressChangedEventArgs>(this.ftp_TransferProgressChanged1_2);
             FTP.TransferProgressChanged += new EventHandler<Rebex.Net.FtpTransferProgressChangedEventArgs>(this.ftp_TransferProgressChanged1_2);
@@ -135,8 +134,7 @@ namespace MP3Tool
         {
             int tryCount = 0;           // счетчик неудавшихся попыток
             int maxTryCount = 1;        // максимальное число попыток
-            var FTP = new Rebex.Net.Ftp();
-            FTP = ftp1_3;
+            var FTP = ftp1_3;
             FTP.LogWriter = new Rebex.FileLogWriter("C:\\1\\ftp1_3.txt", Rebex.LogLevel.Info);
             FTP.TransferProgressChanged -= new EventHandler<Rebex.Net.FtpTransferProgressChangedEventArgs>(this.ftp_TransferProgressChanged1_3);
             FTP.TransferProgressChanged += new EventHandler<Rebex.Net.FtpTransferProgressChangedEventArgs>(this.ftp_TransferProgressChanged1_3);
@@ -186,8 +184,7 @@ namespace MP3Tool
         {
             int tryCount = 0;           // счетчик неудавшихся попыток
             int maxTryCount = 1;        // максимальное число попыток
-            var FTP = new Rebex.Net.Ftp();
-            FTP = ftp1_4;
+            var FTP = ftp1_4;
             FTP.LogWriter = new Rebex.FileLogWriter("C:\\1\\ftp1_4.txt", Rebex.LogLevel.Info);
             FTP.TransferProgressChanged -= new EventHandler<Rebex.Net.FtpTransferProgressChangedEventArgs>(this.ftp_TransferProgressChanged1_4);
             FTP.TransferProgressChanged += new EventHandler<Rebex.Net.FtpTransferProgressChangedEventArgs>(this.ftp_TransferProgressChanged1_4);

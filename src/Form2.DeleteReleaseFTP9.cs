@@ -14,8 +14,7 @@ namespace MP3Tool
 
         /// <summary>
         /// Removes release folder PreReleaseName from server 9 and logs the outcome in panel 9.
-        /// Does nothing when ftp9 is not connected. No exception is caught here, so an FTP failure
-        /// propagates to the caller.
+        /// Does nothing when ftp9 is not connected.
         /// </summary>
         private void DeleteReleaseFTP9()
         {

@@ -42,15 +42,15 @@ namespace MP3Tool
             this.btnCheck = new System.Windows.Forms.Button();
             this.btnPRE = new System.Windows.Forms.Button();
             this.btnDelete = new System.Windows.Forms.Button();
-            this.progessBar = new System.Windows.Forms.ProgressBar();
-            this.contexMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.progressBar = new System.Windows.Forms.ProgressBar();
+            this.contextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.disconnectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.timer2 = new System.Windows.Forms.Timer(this.components);
             this.timer3 = new System.Windows.Forms.Timer(this.components);
             this.timer4 = new System.Windows.Forms.Timer(this.components);
             this.tmrClock = new System.Windows.Forms.Timer(this.components);
-            this.contexMenu.SuspendLayout();
+            this.contextMenu.SuspendLayout();
             this.SuspendLayout();
             // 
             // lblDUMP
@@ -86,12 +86,12 @@ namespace MP3Tool
             this.txtFTP1Response.Size = new System.Drawing.Size(640, 110);
             this.txtFTP1Response.TextChanged += new System.EventHandler(this.txtFTP1Response_TextChanged);
             // 
-            // progessBar
+            // progressBar
             // 
-            this.progessBar.Location = new System.Drawing.Point(10, 150);
-            this.progessBar.Name = "progessBar";
-            this.progessBar.Size = new System.Drawing.Size(640, 15);
-            this.progessBar.Click += new System.EventHandler(this.progessBar_Click);
+            this.progressBar.Location = new System.Drawing.Point(10, 150);
+            this.progressBar.Name = "progressBar";
+            this.progressBar.Size = new System.Drawing.Size(640, 15);
+            this.progressBar.Click += new System.EventHandler(this.progressBar_Click);
             // 
             // chklSites
             // 
@@ -162,7 +162,7 @@ namespace MP3Tool
             // txtFTP2Response
             // 
             this.txtFTP2Response.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.txtFTP2Response.ContextMenuStrip = this.contexMenu;
+            this.txtFTP2Response.ContextMenuStrip = this.contextMenu;
             this.txtFTP2Response.ContextMenu = null;
             this.txtFTP2Response.Enabled = false;
             this.txtFTP2Response.Location = new System.Drawing.Point(10, 200);
@@ -190,7 +190,7 @@ namespace MP3Tool
             // txtFTP3Response
             // 
             this.txtFTP3Response.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.txtFTP3Response.ContextMenuStrip = this.contexMenu;
+            this.txtFTP3Response.ContextMenuStrip = this.contextMenu;
             this.txtFTP3Response.ContextMenu = null;
             this.txtFTP3Response.Enabled = false;
             this.txtFTP3Response.Location = new System.Drawing.Point(250, 200);
@@ -218,7 +218,7 @@ namespace MP3Tool
             // txtFTP4Response
             // 
             this.txtFTP4Response.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.txtFTP4Response.ContextMenuStrip = this.contexMenu;
+            this.txtFTP4Response.ContextMenuStrip = this.contextMenu;
             this.txtFTP4Response.ContextMenu = null;
             this.txtFTP4Response.Enabled = false;
             this.txtFTP4Response.Location = new System.Drawing.Point(490, 200);
@@ -246,7 +246,7 @@ namespace MP3Tool
             // txtFTP5Response
             // 
             this.txtFTP5Response.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.txtFTP5Response.ContextMenuStrip = this.contexMenu;
+            this.txtFTP5Response.ContextMenuStrip = this.contextMenu;
             this.txtFTP5Response.ContextMenu = null;
             this.txtFTP5Response.Enabled = false;
             this.txtFTP5Response.Location = new System.Drawing.Point(730, 200);
@@ -274,7 +274,7 @@ namespace MP3Tool
             // txtFTP6Response
             // 
             this.txtFTP6Response.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.txtFTP6Response.ContextMenuStrip = this.contexMenu;
+            this.txtFTP6Response.ContextMenuStrip = this.contextMenu;
             this.txtFTP6Response.ContextMenu = null;
             this.txtFTP6Response.Enabled = false;
             this.txtFTP6Response.Location = new System.Drawing.Point(10, 465);
@@ -302,7 +302,7 @@ namespace MP3Tool
             // txtFTP7Response
             // 
             this.txtFTP7Response.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.txtFTP7Response.ContextMenuStrip = this.contexMenu;
+            this.txtFTP7Response.ContextMenuStrip = this.contextMenu;
             this.txtFTP7Response.ContextMenu = null;
             this.txtFTP7Response.Enabled = false;
             this.txtFTP7Response.Location = new System.Drawing.Point(250, 465);
@@ -330,7 +330,7 @@ namespace MP3Tool
             // txtFTP8Response
             // 
             this.txtFTP8Response.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.txtFTP8Response.ContextMenuStrip = this.contexMenu;
+            this.txtFTP8Response.ContextMenuStrip = this.contextMenu;
             this.txtFTP8Response.ContextMenu = null;
             this.txtFTP8Response.Enabled = false;
             this.txtFTP8Response.Location = new System.Drawing.Point(490, 465);
@@ -358,7 +358,7 @@ namespace MP3Tool
             // txtFTP9Response
             // 
             this.txtFTP9Response.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.txtFTP9Response.ContextMenuStrip = this.contexMenu;
+            this.txtFTP9Response.ContextMenuStrip = this.contextMenu;
             this.txtFTP9Response.ContextMenu = null;
             this.txtFTP9Response.Enabled = false;
             this.txtFTP9Response.Location = new System.Drawing.Point(730, 465);
@@ -369,11 +369,11 @@ namespace MP3Tool
             this.txtFTP9Response.Size = new System.Drawing.Size(230, 235);
             this.txtFTP9Response.TextChanged += new System.EventHandler(this.txtFTP9Response_TextChanged);
             // 
-            // contexMenu
+            // contextMenu
             // 
-            this.contexMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.contextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.disconnectToolStripMenuItem});
-            this.contexMenu.Name = "contexMenu";
+            this.contextMenu.Name = "contextMenu";
             // 
             // disconnectToolStripMenuItem
             // 
@@ -416,7 +416,7 @@ namespace MP3Tool
             this.Controls.Add(this.lblDUMP);
             this.Controls.Add(this.lblUpload);
             this.Controls.Add(this.txtFTP1Response);
-            this.Controls.Add(this.progessBar);
+            this.Controls.Add(this.progressBar);
             this.Controls.Add(this.chklSites);
             this.Controls.Add(this.btnConnect);
             this.Controls.Add(this.btnDisconnect);
@@ -450,7 +450,7 @@ namespace MP3Tool
             this.Name = "Form2";
             this.Text = Title;
             this.Load += new System.EventHandler(this.Form2_Load);
-            this.contexMenu.ResumeLayout(false);
+            this.contextMenu.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

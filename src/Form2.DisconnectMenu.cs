@@ -16,9 +16,9 @@ namespace MP3Tool
         private void disconnectToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The menu can open over other controls; anything but a TextBox is ignored.
-            if (contexMenu.SourceControl is TextBox)
+            if (contextMenu.SourceControl is TextBox)
             {
-                var SourceControlName = ((TextBox)contexMenu.SourceControl).Name;
+                var SourceControlName = ((TextBox)contextMenu.SourceControl).Name;
 
                 if (SourceControlName == txtFTP2Response.Name && ftp2.IsConnected)
                 {

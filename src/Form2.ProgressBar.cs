@@ -10,7 +10,7 @@ namespace MP3Tool
         /// <summary>
         /// Empty handler; clicking the bar does nothing.
         /// </summary>
-        private void progessBar_Click(object sender, EventArgs e)
+        private void progressBar_Click(object sender, EventArgs e)
         {
 
         }

@@ -87,8 +87,7 @@ namespace MP3Tool
             int retryCount = 0;
             int retryCountLimit = 1;
             DateTime d = DateTime.Now;
-            Ftp session = new Ftp();
-            session = ftp4;
+            Ftp session = ftp4;
             session.LogWriter = new FileLogWriter(@"C:\1\B0W.txt", LogLevel.Error);
             session.TransferProgressChanged -= ftp_TransferProgressChanged4;
             session.TransferProgressChanged += ftp_TransferProgressChanged4;
@@ -145,8 +144,7 @@ namespace MP3Tool
             int retryCount = 0;
             int retryCountLimit = 1;
             DateTime d = DateTime.Now;
-            Ftp session = new Ftp();
-            session = ftp5;
+            Ftp session = ftp5;
             session.LogWriter = new FileLogWriter(@"C:\1\NMD.txt", LogLevel.Error);
             session.TransferProgressChanged -= ftp_TransferProgressChanged5;
             session.TransferProgressChanged += ftp_TransferProgressChanged5;
@@ -203,8 +201,7 @@ namespace MP3Tool
             int retryCount = 0;
             int retryCountLimit = 1;
             DateTime d = DateTime.Now;
-            Ftp session = new Ftp();
-            session = ftp6;
+            Ftp session = ftp6;
             session.LogWriter = new FileLogWriter(@"C:\1\HOG.txt", LogLevel.Error);
             session.TransferProgressChanged -= ftp_TransferProgressChanged6;
             session.TransferProgressChanged += ftp_TransferProgressChanged6;
@@ -261,8 +258,7 @@ namespace MP3Tool
             int retryCount = 0;
             int retryCountLimit = 1;
             DateTime d = DateTime.Now;
-            Ftp session = new Ftp();
-            session = ftp7;
+            Ftp session = ftp7;
             session.LogWriter = new FileLogWriter(@"C:\1\CH.txt", LogLevel.Error);
             session.TransferProgressChanged -= ftp_TransferProgressChanged7;
             session.TransferProgressChanged += ftp_TransferProgressChanged7;
@@ -319,8 +315,7 @@ namespace MP3Tool
             int retryCount = 0;
             int retryCountLimit = 1;
             DateTime d = DateTime.Now;
-            Ftp session = new Ftp();
-            session = ftp8;
+            Ftp session = ftp8;
             session.LogWriter = new FileLogWriter(@"C:\1\GY.txt", LogLevel.Error);
             session.TransferProgressChanged -= ftp_TransferProgressChanged8;
             session.TransferProgressChanged += ftp_TransferProgressChanged8;
@@ -377,8 +372,7 @@ namespace MP3Tool
             int retryCount = 0;
             int retryCountLimit = 1;
             DateTime d = DateTime.Now;
-            Ftp session = new Ftp();
-            session = ftp9;
+            Ftp session = ftp9;
             session.LogWriter = new FileLogWriter(@"C:\1\ALC.txt", LogLevel.Error);
             session.TransferProgressChanged -= ftp_TransferProgressChanged9;
             session.TransferProgressChanged += ftp_TransferProgressChanged9;
@@ -436,8 +430,7 @@ namespace MP3Tool
         {
             int retryCount = 0;
             int retryCountLimit = 1;
-            Ftp session = new Ftp();
-            session = ftp6_1;
+            Ftp session = ftp6_1;
             session.LogWriter = new FileLogWriter(@"C:\1\HOG-PRE1.txt", LogLevel.Error);
             session.TransferProgressChanged -= ftp_TransferProgressChanged6_1;
             session.TransferProgressChanged += ftp_TransferProgressChanged6_1;

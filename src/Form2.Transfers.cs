@@ -85,8 +85,7 @@ namespace MP3Tool
 			}
 		}
 		/// <summary>
-		/// Unlike the other sites, this one has no try/catch, so any FTP failure escapes the thread
-		/// that runs it.
+		/// This one has no try/catch, so any FTP failure escapes the thread that runs it.
 		/// </summary>
 		void FXP1_2()
 		{

@@ -153,7 +153,7 @@ namespace MP3Tool
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Timer timer2;
         private System.Windows.Forms.Timer timer3;
-        private ContextMenuStrip contexMenu;
+        private ContextMenuStrip contextMenu;
         private System.Windows.Forms.Timer tmrClock;
         private Label lblFTP2size;
         private Label lblFTP3size;
@@ -176,7 +176,7 @@ namespace MP3Tool
         private Button btnDelete;
         public System.Windows.Forms.Timer timer1;
         private ToolStripMenuItem disconnectToolStripMenuItem;
-        private ProgressBar progessBar;
+        private ProgressBar progressBar;
         private Label lblUpload;
 
 
@@ -565,10 +565,8 @@ namespace MP3Tool
         {
             int retryCount = 0;
             int retryCountLimit = 1;
-            Ftp session = new Ftp();
-            // From here on, session refers to the ftp2_1 field, so the connection made below stays
-            // on the form.
-            session = ftp2_1;
+            // session is the ftp2_1 field itself, so the connection made below stays on the form.
+            Ftp session = ftp2_1;
             session.LogWriter = new FileLogWriter(@"C:\1\FEO-PRE1.txt", LogLevel.Error);
             session.TransferProgressChanged -= ftp_TransferProgressChanged2_1;
             session.TransferProgressChanged += ftp_TransferProgressChanged2_1;
@@ -615,8 +613,7 @@ namespace MP3Tool
         {
             int retryCount = 0;
             int retryCountLimit = 1;
-            Ftp session = new Ftp();
-            session = ftp2_2;
+            Ftp session = ftp2_2;
             session.LogWriter = new FileLogWriter(@"C:\1\FEO-PRE2.txt", LogLevel.Error);
             session.TransferProgressChanged -= ftp_TransferProgressChanged2_2;
             session.TransferProgressChanged += ftp_TransferProgressChanged2_2;
@@ -665,8 +662,7 @@ namespace MP3Tool
         {
             int retryCount = 0;
             int retryCountLimit = 1;
-            Ftp session = new Ftp();
-            session = ftp2_3;
+            Ftp session = ftp2_3;
             session.LogWriter = new FileLogWriter(@"C:\1\FEO-PRE3.txt", LogLevel.Error);
             session.TransferProgressChanged -= ftp_TransferProgressChanged2_3;
             session.TransferProgressChanged += ftp_TransferProgressChanged2_3;
@@ -714,8 +710,7 @@ namespace MP3Tool
             int retryCount = 0;
             int retryCountLimit = 1;
             DateTime d = DateTime.Now;
-            Ftp session = new Ftp();
-            session = ftp3;
+            Ftp session = ftp3;
             session.LogWriter = new FileLogWriter(@"C:\1\AUR.txt", LogLevel.Error);
             session.TransferProgressChanged -= ftp_TransferProgressChanged3;
             session.TransferProgressChanged += ftp_TransferProgressChanged3;

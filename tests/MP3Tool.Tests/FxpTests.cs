@@ -176,7 +176,7 @@ namespace MP3Tool.Tests
         private void DisconnectFromMenu(int box)
         {
             // What a right-click on the box does before the menu opens.
-            Call(Field<ContextMenuStrip>(fxp, "contexMenu"), "SetSourceControl", Field<TextBox>(fxp, "txtFTP" + box + "Response"));
+            Call(Field<ContextMenuStrip>(fxp, "contextMenu"), "SetSourceControl", Field<TextBox>(fxp, "txtFTP" + box + "Response"));
             Click(fxp, "disconnectToolStripMenuItem_Click");
         }
 
