@@ -214,14 +214,12 @@ namespace MP3Tool
             if (alwaysOnTopToolStripMenuItem.Checked)
             {
                 Form.ActiveForm.TopMost = true;
-                Form.ActiveForm.TopMost = true;
                 Form.ActiveForm.Refresh();
             }
 
 
             else
             {
-                Form.ActiveForm.TopMost = false;
                 Form.ActiveForm.TopMost = false;
                 Form.ActiveForm.Refresh();
             }

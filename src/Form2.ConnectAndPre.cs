@@ -238,7 +238,7 @@ namespace MP3Tool
         /// </summary>
         private void Connect()
         {
-            timer1.Enabled = true;
+            tmrSiteStatus.Enabled = true;
             Thread t = new Thread(FTP1_1);
             Thread t2 = new Thread(FTP1_3);
             Thread t3 = new Thread(FTP1_4);
@@ -368,8 +368,8 @@ namespace MP3Tool
             }
             // The timers are switched on after all threads are started; the connections may still
             // be in progress when the timers first tick.
-            timer3.Enabled = true;
-            timer1.Enabled = true;
+            tmrKeepAlive.Enabled = true;
+            tmrSiteStatus.Enabled = true;
         }
 
         private void btnDisconnect_Click(object sender, EventArgs e)
@@ -807,9 +807,9 @@ namespace MP3Tool
                 // site ready and still starts the onward copies; a disconnected ftp2 gets neither.
                 if (ftp2.IsConnected && !ftp2.FileExists(mp3fullname))
                 {
-                    // timer1 is paused during the copy and switched on again at the end of the try
-                    // block, or in the catch when the copy fails.
-                    timer1.Enabled = false;
+                    // tmrSiteStatus is paused during the copy and switched on again at the end of the
+                    // try block, or in the catch when the copy fails.
+                    tmrSiteStatus.Enabled = false;
                     labelFEO("FEO Status: FXP in Progress");
                     AppendTextBox1((string.Format("{0}", now.ToString("T", System.Globalization.CultureInfo.InvariantCulture) + " " + "230 FXP Started to FEO." + " " + "\r\n")));
                     AppendTextBox2((string.Format("{0}", now.ToString("T", System.Globalization.CultureInfo.InvariantCulture) + " " + "230 FXP Started...." + "\r\n")));
@@ -887,13 +887,13 @@ namespace MP3Tool
                         T2_3.Start();
                     }
                 }
-                timer1.Enabled = true;
+                tmrSiteStatus.Enabled = true;
             }
             catch (Exception ex)
             {
                 var now = DateTime.Now;
                 this.AppendTextBox2((string.Format("{0}", now.ToString("T", System.Globalization.CultureInfo.InvariantCulture) + " " + "Error FEO" + " " + "\r\n")));
-                timer1.Enabled = true;
+                tmrSiteStatus.Enabled = true;
                 // Any failure in the copy chain is reported on the FEO box and shown as a message;
                 // no onward threads are started after the point where it failed.
                 ShowMessage(ex);

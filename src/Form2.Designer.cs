@@ -45,10 +45,10 @@ namespace MP3Tool
             this.progressBar = new System.Windows.Forms.ProgressBar();
             this.contextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.disconnectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.timer1 = new System.Windows.Forms.Timer(this.components);
-            this.timer2 = new System.Windows.Forms.Timer(this.components);
-            this.timer3 = new System.Windows.Forms.Timer(this.components);
-            this.timer4 = new System.Windows.Forms.Timer(this.components);
+            this.tmrSiteStatus = new System.Windows.Forms.Timer(this.components);
+            this.tmrCheckColor = new System.Windows.Forms.Timer(this.components);
+            this.tmrKeepAlive = new System.Windows.Forms.Timer(this.components);
+            this.tmrReleaseName = new System.Windows.Forms.Timer(this.components);
             this.tmrClock = new System.Windows.Forms.Timer(this.components);
             this.contextMenu.SuspendLayout();
             this.SuspendLayout();
@@ -381,26 +381,26 @@ namespace MP3Tool
             this.disconnectToolStripMenuItem.Text = "Disconnect";
             this.disconnectToolStripMenuItem.Click += new System.EventHandler(this.disconnectToolStripMenuItem_Click);
             // 
-            // timer1
+            // tmrSiteStatus
             // 
-            this.timer1.Interval = 1000;
-            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            this.tmrSiteStatus.Interval = 1000;
+            this.tmrSiteStatus.Tick += new System.EventHandler(this.tmrSiteStatus_Tick);
             // 
-            // timer2
+            // tmrCheckColor
             // 
-            this.timer2.Interval = 1000;
-            this.timer2.Tick += new System.EventHandler(this.timer2_Tick);
+            this.tmrCheckColor.Interval = 1000;
+            this.tmrCheckColor.Tick += new System.EventHandler(this.tmrCheckColor_Tick);
             // 
-            // timer3
+            // tmrKeepAlive
             // 
-            this.timer3.Interval = this.KeepAliveInterval * 1000;
-            this.timer3.Tick += new System.EventHandler(this.timer3_Tick);
+            this.tmrKeepAlive.Interval = this.KeepAliveInterval * 1000;
+            this.tmrKeepAlive.Tick += new System.EventHandler(this.tmrKeepAlive_Tick);
             // 
-            // timer4
+            // tmrReleaseName
             // 
-            this.timer4.Enabled = true;
-            this.timer4.Interval = 1000;
-            this.timer4.Tick += new System.EventHandler(this.timer4_Tick);
+            this.tmrReleaseName.Enabled = true;
+            this.tmrReleaseName.Interval = 1000;
+            this.tmrReleaseName.Tick += new System.EventHandler(this.tmrReleaseName_Tick);
             // 
             // tmrClock
             // 

@@ -72,9 +72,9 @@ namespace MP3Tool
 			if(chklSites.GetItemChecked(1)) 
 				thrdFTP3PRE.Start();
 
-			// timer2 polls CheckColor, which stops itself and calls PRESYNC once every watched
+			// tmrCheckColor polls CheckColor, which stops itself and calls PRESYNC once every watched
 			// response box has turned Lime.
-			timer2.Enabled = true;
+			tmrCheckColor.Enabled = true;
 			
             tmrClock.Enabled = true;
 
@@ -152,13 +152,13 @@ namespace MP3Tool
         /// Overwrites the status labels with connection state on each tick. Check turns this timer
         /// off so its results stay visible.
         /// </summary>
-        public void timer1_Tick(object sender, System.EventArgs e) // FTP CHECK TIMMER
+        public void tmrSiteStatus_Tick(object sender, System.EventArgs e) // FTP CHECK TIMMER
 		{
 			FTP_Check_State(); 
 			
 		}
 
-        private void timer2_Tick(object sender, System.EventArgs e)
+        private void tmrCheckColor_Tick(object sender, System.EventArgs e)
         {
 
             CheckColor();
@@ -174,7 +174,7 @@ namespace MP3Tool
 			finally { Interlocked.Decrement(ref siteJobs); }
 		}
 
-		private void timer3_Tick(object sender, EventArgs e)
+		private void tmrKeepAlive_Tick(object sender, EventArgs e)
 		{
 			SendKeepAliveCWD();
 		}
@@ -385,7 +385,7 @@ namespace MP3Tool
             {
                 // The timer is disabled before PRESYNC, so a later tick cannot start PRESYNC a
                 // second time.
-                timer2.Enabled = false;
+                tmrCheckColor.Enabled = false;
                 PRESYNC();
                 txtFTP1Response.Text += "PREED";
             }
@@ -727,9 +727,9 @@ namespace MP3Tool
                 }
                 else lblALCstatus.Text = "ALC Status: Not Connected";
 
-                // Stopping timer1 keeps the check results on the labels. Otherwise the next tick
+                // Stopping tmrSiteStatus keeps the check results on the labels. Otherwise the next tick
                 // would overwrite them with Online/Disconnected.
-                timer1.Enabled = false; // STOP THE CHECK TIMMER
+                tmrSiteStatus.Enabled = false; // STOP THE CHECK TIMMER
 
 
 			}
@@ -742,14 +742,14 @@ namespace MP3Tool
 
 		/// <summary>
 		/// The release name is copied from the static field Form1.sendtext. Any typing in the box
-		/// is replaced on the next timer4 tick.
+		/// is replaced on the next tmrReleaseName tick.
 		/// </summary>
 		public void refresh_txtReleaseName()
 		{
 			txtReleaseName.Text = Form1.sendtext;
 		}
 
-		private void timer4_Tick(object sender, System.EventArgs e)// Refresh ReleaseName
+		private void tmrReleaseName_Tick(object sender, System.EventArgs e)// Refresh ReleaseName
 		{
 			refresh_txtReleaseName();
 		}

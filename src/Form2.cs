@@ -151,8 +151,8 @@ namespace MP3Tool
         private Label lblDUMP;
         private CheckedListBox chklSites;
         private System.ComponentModel.IContainer components = null;
-        private System.Windows.Forms.Timer timer2;
-        private System.Windows.Forms.Timer timer3;
+        private System.Windows.Forms.Timer tmrCheckColor;
+        private System.Windows.Forms.Timer tmrKeepAlive;
         private ContextMenuStrip contextMenu;
         private System.Windows.Forms.Timer tmrClock;
         private Label lblFTP2size;
@@ -172,9 +172,9 @@ namespace MP3Tool
         long length7 = 0;
         long length8 = 0;
         long length9 = 0;
-        private System.Windows.Forms.Timer timer4;
+        private System.Windows.Forms.Timer tmrReleaseName;
         private Button btnDelete;
-        public System.Windows.Forms.Timer timer1;
+        public System.Windows.Forms.Timer tmrSiteStatus;
         private ToolStripMenuItem disconnectToolStripMenuItem;
         private ProgressBar progressBar;
         private Label lblUpload;

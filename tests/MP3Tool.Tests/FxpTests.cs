@@ -23,7 +23,7 @@ namespace MP3Tool.Tests
         protected override string State()
         {
             return fxp == null ? "" : string.Join("\n", Enumerable.Range(1, 9).Select(n => n + ": " + Box(fxp, n))) + string.Join("\n", Sites.Select(x => Status(fxp, x)))
-                + " disposed=" + fxp.IsDisposed + " timer1=" + Field<System.Windows.Forms.Timer>(fxp, "timer1").Enabled + " thread=" + Thread.CurrentThread.ManagedThreadId;
+                + " disposed=" + fxp.IsDisposed + " tmrSiteStatus=" + Field<System.Windows.Forms.Timer>(fxp, "tmrSiteStatus").Enabled + " thread=" + Thread.CurrentThread.ManagedThreadId;
         }
 
         private static string Box(Form2 f, int n) { return Field<TextBox>(f, "txtFTP" + n + "Response").Text; }
@@ -201,7 +201,7 @@ namespace MP3Tool.Tests
         {
             OpenFxp();
             Form1.sendtext = "Pre_Now-Release-2026-PRILETEC";
-            Click(fxp, "timer4_Tick");
+            Click(fxp, "tmrReleaseName_Tick");
             Click(fxp, "btnCheck_Click");
             // ALC's home folder is gone, so its session cannot return there after the pre.
             string alc = Path.Combine(FtpRoot, "alc");
@@ -232,12 +232,12 @@ namespace MP3Tool.Tests
             }
             Assert.Equal("Size: " + size, Field<Label>(fxp, "lblFTP9size").Text);
             Form1.sendtext = "Not_There-Release-2026-PRILETEC";
-            Click(fxp, "timer4_Tick");
+            Click(fxp, "tmrReleaseName_Tick");
             Click(fxp, "btnCheck_Click");
             Assert.All(Sites, site => Assert.Equal(site + " Status: BAD - not Exists", Status(fxp, site)));
             Assert.Equal(System.Drawing.Color.Red, Field<Label>(fxp, "lblGYstatus").BackColor);
             Form1.sendtext = "";
-            Click(fxp, "timer4_Tick");
+            Click(fxp, "tmrReleaseName_Tick");
             Click(fxp, "btnCheck_Click");
             Assert.Contains("Release is not Selected", Messages);
             // Delete with no release name touches no site.
@@ -297,12 +297,12 @@ namespace MP3Tool.Tests
         public void KeepAliveTouchesIdleSitesAndReconnectsADroppedOne()
         {
             OpenFxp();
-            Click(fxp, "timer3_Tick");
+            Click(fxp, "tmrKeepAlive_Tick");
             Assert.All(Enumerable.Range(2, 8), n => Assert.Contains("NOOP Send...", Box(fxp, n)));
             string pid = File.ReadAllText(Path.Combine(RepoRoot, "run", "ftp", "sites.pid")).Trim();
             Process.Start("pkill", "-P " + pid).WaitForExit();
             Thread.Sleep(300);
-            Click(fxp, "timer3_Tick");
+            Click(fxp, "tmrKeepAlive_Tick");
             WaitFor(() => Box(fxp, 2).Split(new[] { "Current Directory" }, StringSplitOptions.None).Length == 3);
             WaitFor(() => Status(fxp, "FEO") == "FEO Status: Online");
             Close();
