@@ -60,15 +60,15 @@ namespace MP3Tool
         {
             if (e.TransferState == Rebex.IO.TransferProgressState.Transferring)
             {
-                Rebex.Net.Ftp ftp1 = (Rebex.Net.Ftp)sender;
-                if (ftp1.LogWriter != null)
+                Rebex.Net.Ftp session = (Rebex.Net.Ftp)sender;
+                if (session.LogWriter != null)
                 {
                     long sec = 0;
                     // Guarded so that a zero rate, as at the very start of a transfer, does not
                     // divide by zero; it is integer division, so 5,000,000 bytes at 1,000,000 B/s
                     // gives 5 and 1,500,000 at 1,000,000 gives 1.
                     if (e.BytesPerSecond > 0) sec = e.BytesTransferred / e.BytesPerSecond;
-                    ftp1.LogWriter.Write(Rebex.LogLevel.Info, typeof(Rebex.Net.Ftp), 0, "Status", string.Format("File transfer succeeded. Transfered {0} bytes in {1} seconds.", e.BytesTransferred, sec));
+                    session.LogWriter.Write(Rebex.LogLevel.Info, typeof(Rebex.Net.Ftp), 0, "Status", string.Format("File transfer succeeded. Transfered {0} bytes in {1} seconds.", e.BytesTransferred, sec));
                 }
             }
         }
@@ -117,12 +117,12 @@ namespace MP3Tool
         {
             if (e.TransferState == Rebex.IO.TransferProgressState.Transferring)
             {
-                Rebex.Net.Ftp ftp1 = (Rebex.Net.Ftp)sender;
-                if (ftp1.LogWriter != null)
+                Rebex.Net.Ftp session = (Rebex.Net.Ftp)sender;
+                if (session.LogWriter != null)
                 {
                     long sec = 0;
                     if (e.BytesPerSecond > 0) sec = e.BytesTransferred / e.BytesPerSecond;
-                    ftp1.LogWriter.Write(Rebex.LogLevel.Info, typeof(Rebex.Net.Ftp), 0, "Status", string.Format("File transfer succeeded. Transfered {0} bytes in {1} seconds.", e.BytesTransferred, sec));
+                    session.LogWriter.Write(Rebex.LogLevel.Info, typeof(Rebex.Net.Ftp), 0, "Status", string.Format("File transfer succeeded. Transfered {0} bytes in {1} seconds.", e.BytesTransferred, sec));
                 }
             }
         }
@@ -167,12 +167,12 @@ namespace MP3Tool
         {
             if (e.TransferState == Rebex.IO.TransferProgressState.Transferring)
             {
-                Rebex.Net.Ftp ftp1 = (Rebex.Net.Ftp)sender;
-                if (ftp1.LogWriter != null)
+                Rebex.Net.Ftp session = (Rebex.Net.Ftp)sender;
+                if (session.LogWriter != null)
                 {
                     long sec = 0;
                     if (e.BytesPerSecond > 0) sec = e.BytesTransferred / e.BytesPerSecond;
-                    ftp1.LogWriter.Write(Rebex.LogLevel.Info, typeof(Rebex.Net.Ftp), 0, "Status", string.Format("File transfer succeeded. Transfered {0} bytes in {1} seconds.", e.BytesTransferred, sec));
+                    session.LogWriter.Write(Rebex.LogLevel.Info, typeof(Rebex.Net.Ftp), 0, "Status", string.Format("File transfer succeeded. Transfered {0} bytes in {1} seconds.", e.BytesTransferred, sec));
                 }
             }
         }
@@ -217,12 +217,12 @@ namespace MP3Tool
         {
             if (e.TransferState == Rebex.IO.TransferProgressState.Transferring)
             {
-                Rebex.Net.Ftp ftp1 = (Rebex.Net.Ftp)sender;
-                if (ftp1.LogWriter != null)
+                Rebex.Net.Ftp session = (Rebex.Net.Ftp)sender;
+                if (session.LogWriter != null)
                 {
                     long sec = 0;
                     if (e.BytesPerSecond > 0) sec = e.BytesTransferred / e.BytesPerSecond;
-                    ftp1.LogWriter.Write(Rebex.LogLevel.Info, typeof(Rebex.Net.Ftp), 0, "Status", string.Format("File transfer succeeded. Transfered {0} bytes in {1} seconds.", e.BytesTransferred, sec));
+                    session.LogWriter.Write(Rebex.LogLevel.Info, typeof(Rebex.Net.Ftp), 0, "Status", string.Format("File transfer succeeded. Transfered {0} bytes in {1} seconds.", e.BytesTransferred, sec));
                 }
             }
         }

@@ -270,19 +270,16 @@ namespace MP3Tool
         /// </summary>
         public void ReadCRCs()
         {
-            byte[] OldCRC = new byte[2];
             byte[] byteInfoTag = new byte[190];
-            byte[] calcanal = new byte[192];
+            byte[] infoFrame = new byte[192];
             Crc16 crc16 = new Crc16();
             fs.Seek(intMusicStartPos, SeekOrigin.Begin);
             fs.Read(byteInfoTag, 0, 190);
             byte[] CurrentCRC = crc16.ComputeChecksumBytes(byteInfoTag);
-            fs.Seek(190, SeekOrigin.Begin);
-            fs.Read(OldCRC, 0, 2);
             fs.Seek(intMusicStartPos, SeekOrigin.Begin);
-            fs.Read(calcanal, 0, 192);
+            fs.Read(infoFrame, 0, 192);
             InfoActualTagCRC = BitConverter.ToString(CurrentCRC);
-            InfoTagCRC = BitConverter.ToString(calcanal, 190, 2);
+            InfoTagCRC = BitConverter.ToString(infoFrame, 190, 2);
             // Uses the stored music checksum at offset 188 of the frame, taken from the bytes
             // already read.
             MusicCRC = BitConverter.ToString(byteInfoTag, 188, 2);
