@@ -366,7 +366,7 @@ namespace MP3Tool
             // trip.
             template = File.ReadAllText(Application.StartupPath + "\\generic.skl", Encoding.GetEncoding(437));
 
-            int albumlen = grp2txtAlbum.TextLength;
+            int albumlen = grp2txtAlbum.Text.Length;
             int artistlen = grp2txtArtist.TextLength;
             int titlelen = grp2txtTitle.TextLength;
 
