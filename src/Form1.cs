@@ -1234,7 +1234,8 @@ namespace MP3Tool
         }
 
         /// <summary>
-        /// Concatenates the raw bytes of every matching file in GetFiles order into outputFilePath.
+        /// Concatenates the raw bytes of every matching file, in name order without case as Windows
+        /// lists them, into outputFilePath.
         /// It then runs VbrfixConsole to write outputFilePath2 with the encoder header rebuilt.
         /// Finally, once that file is there, it deletes every file in the folder except
         /// "01-final.mp3", whatever its case.
@@ -1243,7 +1244,7 @@ namespace MP3Tool
         /// </summary>
         private static void SplitMode(string inputDirectoryPath, string inputFileNamePattern, string outputFilePath, string outputFilePath2)
         {
-            var inputFilePaths = Directory.GetFiles(inputDirectoryPath, inputFileNamePattern);
+            var inputFilePaths = Directory.GetFiles(inputDirectoryPath, inputFileNamePattern).OrderBy(path => path, StringComparer.OrdinalIgnoreCase);
             using (var outputStream = File.Create(outputFilePath))
             {
                 foreach (var inputFilePath in inputFilePaths)

@@ -250,10 +250,12 @@ namespace MP3Tool.Tests
         }
 
         [Fact]
-        public void CreateReleaseInSplitModeJoinsTheFilesFirst()
+        public void CreateReleaseInSplitModeJoinsTheFilesInNameOrderFirst()
         {
-            string dir = Release("Split", "vbr44.mp3");
-            File.Copy(Path.Combine(dir, "vbr44.mp3"), Path.Combine(dir, "vbr44b.mp3"));
+            // 02 is made before 01, so a folder that lists its files by creation order shows 02 first.
+            string dir = Release("Split"), data = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "data");
+            File.Copy(Path.Combine(data, "vbr44tone.mp3"), Path.Combine(dir, "02-second.mp3"));
+            File.Copy(Path.Combine(data, "vbr44.mp3"), Path.Combine(dir, "01-first.mp3"));
             using (var form = OpenMain())
             {
                 SelectFolder(form, dir);
@@ -263,12 +265,19 @@ namespace MP3Tool.Tests
                 Click(form, "btnCreateRelease_Click");
                 string rel = Path.Combine(Work, "music", Text(form, "grp2txtReleaseName"));
                 Assert.Single(Directory.GetFiles(rel, "*.mp3"));
-                // 59 frames of 1152 samples at 44.1 kHz each: 1.5 s alone, 3.1 s joined.
+                // 59 and 63 frames of 1152 samples at 44.1 kHz: 1.5 s and 1.6 s alone, 3.2 s joined.
                 Assert.Equal("0:03", Text(form, "grp1txtTime"));
                 string nfo = File.ReadAllText(Directory.GetFiles(rel, "*.nfo").Single(), System.Text.Encoding.GetEncoding(437));
                 Assert.Contains("Time    : 0:03", nfo);
+                // 64 bytes of each file's audio, 1 KiB in (past its tag and encoder header): 01's come first.
+                string joined = Latin1(Directory.GetFiles(rel, "*.mp3").Single());
+                int first = joined.IndexOf(Latin1(Path.Combine(data, "vbr44.mp3")).Substring(1024, 64), System.StringComparison.Ordinal);
+                int second = joined.IndexOf(Latin1(Path.Combine(data, "vbr44tone.mp3")).Substring(1024, 64), System.StringComparison.Ordinal);
+                Assert.InRange(first, 0, second);
             }
         }
+
+        private static string Latin1(string path) { return System.Text.Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(path)); }
 
         [Fact]
         public void CreateReleaseInSplitModeKeepsTheFilesWhenTheJoinFails()
